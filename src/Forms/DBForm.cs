@@ -3,7 +3,7 @@ using System.Net;
 using System.Windows.Forms;
 using System.Drawing;
 using BaseWinFrom;
-using TELVATRA.AppCommons.Common;
+using GPZ.AppCommons.Common;
 
 namespace RaldeRa.Forms
 {
@@ -44,10 +44,10 @@ namespace RaldeRa.Forms
             else
             {
                 RaldeRa.AppCode.SysParam.DBSetupService service = new AppCode.SysParam.DBSetupService();
-                // Only the server address comes from the form; port, user, password and name are
-                // the values InitDBSet loaded, passed back unchanged. A positive return count
+                // Only the server address comes from the form; the type, port, user, password and
+                // name are the values InitDBSet loaded, passed back unchanged. A positive return count
                 // means saved.
-                int num = service.Set_DBSetup("DBF",
+                int num = service.Set_DBSetup(_database,
                     txDBServer.Text, _port,
                     _user,
                     _pass,
@@ -68,16 +68,16 @@ namespace RaldeRa.Forms
 
         protected void DBFormLoad(object sender, EventArgs e)
         {
-            // The local IP is the default; InitDBSet overwrites the server box only when a "dbf"
+            // The local IP is the default; InitDBSet overwrites the server box only when a DBServer
             // row exists.
-            txDBServer.Text = txDBServerLocal.Text = TELVATRA.AppCommons.Common.QCommon.GetLocalIP();
+            txDBServer.Text = txDBServerLocal.Text = GPZ.AppCommons.Common.QCommon.GetLocalIP();
             InitDBSet();
             // Under the "sa" authorization mode (any letter case) the server box goes back to this
-            // machine's IP, replacing the stored "dbf" value that InitDBSet just loaded.
-            bool flag = !TELVATRA.TService.AppCode.Common.Authorizate.AuthorizateMode.ToLower().Equals("sa");
+            // machine's IP, replacing the stored DBServer value that InitDBSet just loaded.
+            bool flag = !GPZ.TService.AppCode.Common.Authorizate.AuthorizateMode.ToLower().Equals("sa");
             if (!flag)
             {
-                txDBServer.Text = TELVATRA.AppCommons.Common.QCommon.GetLocalIP();
+                txDBServer.Text = GPZ.AppCommons.Common.QCommon.GetLocalIP();
             }
         }
 
@@ -94,9 +94,9 @@ namespace RaldeRa.Forms
                 {
                     // Keys match in any letter case, unknown keys are ignored, and a repeated key
                     // keeps its last row's value.
-                    string functions = dt.Rows[i]["DBTYPE"].ToString();
-                    string fimageref = dt.Rows[i]["DBValue"].ToString();
-                    flag = functions.ToLower().Equals("dbf");
+                    string functions = dt.Rows[i]["Key"].ToString();
+                    string fimageref = dt.Rows[i]["Value"].ToString();
+                    flag = functions.ToLower().Equals("dbserver");
                     if (flag)
                     {
                         txDBServer.Text = fimageref;
@@ -121,7 +121,7 @@ namespace RaldeRa.Forms
                     {
                         _name = fimageref;
                     }
-                    flag = functions.ToLower().Equals("database");
+                    flag = functions.ToLower().Equals("dbdriver");
                     if (flag)
                     {
                         _database = fimageref;
@@ -148,12 +148,12 @@ namespace RaldeRa.Forms
                 RaldeRa.AppCode.SysParam.DBSetupService service = new AppCode.SysParam.DBSetupService();
                 // TestDBConnection reads these static ExecuteData fields, so they must be set
                 // first; this method does not restore them afterwards.
-                TELVATRA.TService.AppCode.DAO.ExecuteData.dbserver = s;
-                TELVATRA.TService.AppCode.DAO.ExecuteData.dbuser = _user;
-                TELVATRA.TService.AppCode.DAO.ExecuteData.dbpass = _pass;
-                TELVATRA.TService.AppCode.DAO.ExecuteData.dbname = _name;
-                TELVATRA.TService.AppCode.DAO.ExecuteData.database = _database;
-                TELVATRA.TService.AppCode.DAO.ExecuteData.dbport = _port;
+                GPZ.TService.AppCode.DAO.ExecuteData.dbserver = s;
+                GPZ.TService.AppCode.DAO.ExecuteData.dbuser = _user;
+                GPZ.TService.AppCode.DAO.ExecuteData.dbpass = _pass;
+                GPZ.TService.AppCode.DAO.ExecuteData.dbname = _name;
+                GPZ.TService.AppCode.DAO.ExecuteData.database = _database;
+                GPZ.TService.AppCode.DAO.ExecuteData.dbport = _port;
                 bool r = service.TestDBConnection();
                 service = null;
                 // Only success updates the labels. On failure they keep their earlier state,

@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TELVATRA.AppCommons.Rule;
-using TELVATRA.TService;
+using GPZ.AppCommons.Rule;
+using GPZ.TService;
 
 namespace RaldeRa.Forms
 {

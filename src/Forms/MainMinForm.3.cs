@@ -4,8 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TELVATRA.AppCommons.Common;
-using TELVATRA.AppCommons;
+using GPZ.AppCommons.Common;
+using GPZ.AppCommons;
 
 using Com.App.Receipt.Forms.ReportPrint;
 using Com.KHSYS.AppCode.Customer;
@@ -226,8 +226,8 @@ namespace RaldeRa.Forms
 
         void EditColumnsAndReload(object sender, EventArgs e)
 		{
-			TELVATRA.AppCommons.FunctionParam.CurrentUseTable="t_service_customer";
-			TELVATRA.AppDefine.Forms.Column.FormColumn frm=new TELVATRA.AppDefine.Forms.Column.FormColumn();
+			GPZ.AppCommons.FunctionParam.CurrentUseTable="t_service_customer";
+			GPZ.AppDefine.Forms.Column.FormColumn frm=new GPZ.AppDefine.Forms.Column.FormColumn();
             if(frm.ShowDialog() == DialogResult.OK) {
             	if(CFService.dtColumn!=null){
 					CFService.dtColumn.Clear();
@@ -244,8 +244,8 @@ namespace RaldeRa.Forms
         void OpenPrintTemplate(object sender, EventArgs e)
 		{
         	string E_tableT="读取中卷文件表";
-        	if(StringTable.ProcessMemoryHelper.LoadEmbeddedString(17728).Contains(TELVATRA.AppCommons.FunctionParam.CurrentUseTable))
-		     E_tableT=TELVATRA.AppCommons.FunctionParam.CurrentUseTable;
+        	if(StringTable.ProcessMemoryHelper.LoadEmbeddedString(17728).Contains(GPZ.AppCommons.FunctionParam.CurrentUseTable))
+		     E_tableT=GPZ.AppCommons.FunctionParam.CurrentUseTable;
 		    E_tableT=E_tableT.ToLower().Replace("t_","");
             FormPrintTemplete frm =new FormPrintTemplete();
             frm.cur_tabindex=0;

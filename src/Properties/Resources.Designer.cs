@@ -271,6 +271,14 @@ namespace RaldeRa.Properties {
         }
         
         /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap B6b2K3lHGm() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap Backup {
@@ -278,6 +286,14 @@ namespace RaldeRa.Properties {
                 object obj = ResourceManager.GetObject("Backup", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap bcHxZNq6pj() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
@@ -328,6 +344,14 @@ namespace RaldeRa.Properties {
                 object obj = ResourceManager.GetObject("bimg20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap br() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
@@ -403,9 +427,63 @@ namespace RaldeRa.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap CaptionBackground {
+            get {
+                object obj = ResourceManager.GetObject("CaptionBackground", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap cart {
             get {
                 object obj = ResourceManager.GetObject("cart", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap cj() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap cLm4dsq22F() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap cn() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap cross {
+            get {
+                object obj = ResourceManager.GetObject("cross", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap cw {
+            get {
+                object obj = ResourceManager.GetObject("cw", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -543,9 +621,39 @@ namespace RaldeRa.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap emailimg {
+            get {
+                object obj = ResourceManager.GetObject("emailimg", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap employ {
             get {
                 object obj = ResourceManager.GetObject("employ", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap errorsales {
+            get {
+                object obj = ResourceManager.GetObject("errorsales", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap fanxuan {
+            get {
+                object obj = ResourceManager.GetObject("fanxuan", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -558,6 +666,24 @@ namespace RaldeRa.Properties {
                 object obj = ResourceManager.GetObject("FOT_bg1", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap frame {
+            get {
+                object obj = ResourceManager.GetObject("frame", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap GMtGWmI5Hi() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
@@ -643,9 +769,79 @@ namespace RaldeRa.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap img_about_bg {
+            get {
+                object obj = ResourceManager.GetObject("img_about_bg", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap IndexBackground {
+            get {
+                object obj = ResourceManager.GetObject("IndexBackground", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap joking {
             get {
                 object obj = ResourceManager.GetObject("joking", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap jQbR2QPbo() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap jROCmdYtV() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap JuWjRrvMw6() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap KGA2d5Z6WR() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap kjm0RPQdj() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap LastMonthBadge {
+            get {
+                object obj = ResourceManager.GetObject("LastMonthBadge", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -661,11 +857,47 @@ namespace RaldeRa.Properties {
         }
         
         /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap lyxsyXQyh() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap M0twInIgN() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap map {
             get {
                 object obj = ResourceManager.GetObject("map", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap markseed {
+            get {
+                object obj = ResourceManager.GetObject("markseed", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap MonthAheadBadge {
+            get {
+                object obj = ResourceManager.GetObject("MonthAheadBadge", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -741,6 +973,14 @@ namespace RaldeRa.Properties {
         }
         
         /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap mvV97SwSq() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap mycustomer {
@@ -756,6 +996,16 @@ namespace RaldeRa.Properties {
         internal static System.Drawing.Bitmap mycustomer11 {
             get {
                 object obj = ResourceManager.GetObject("mycustomer11", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap NoticeTitleIcon {
+            get {
+                object obj = ResourceManager.GetObject("NoticeTitleIcon", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -871,6 +1121,24 @@ namespace RaldeRa.Properties {
         }
         
         /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap ph6DkQVw7() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap PNG44 {
+            get {
+                object obj = ResourceManager.GetObject("PNG44", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap png771 {
@@ -913,11 +1181,29 @@ namespace RaldeRa.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap queding1 {
+            get {
+                object obj = ResourceManager.GetObject("queding1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap questions {
             get {
                 object obj = ResourceManager.GetObject("questions", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap rDYWKm4nS() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
@@ -973,6 +1259,26 @@ namespace RaldeRa.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap ScoreTitleIcon {
+            get {
+                object obj = ResourceManager.GetObject("ScoreTitleIcon", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap seel {
+            get {
+                object obj = ResourceManager.GetObject("seel", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap set {
             get {
                 object obj = ResourceManager.GetObject("set", resourceCulture);
@@ -998,6 +1304,14 @@ namespace RaldeRa.Properties {
                 object obj = ResourceManager.GetObject("Sinfon11", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap sK1GmwnbBm() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
@@ -1061,6 +1375,24 @@ namespace RaldeRa.Properties {
         }
         
         /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Icon.
+        /// </summary>
+        internal static System.Drawing.Icon Sr52Wkc25y() {
+            object obj = ResourceManager.GetObject("blankIcon", resourceCulture);
+            return ((System.Drawing.Icon)(obj));
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap star_num {
+            get {
+                object obj = ResourceManager.GetObject("star_num", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap summary {
@@ -1086,6 +1418,26 @@ namespace RaldeRa.Properties {
         internal static System.Drawing.Bitmap taobao {
             get {
                 object obj = ResourceManager.GetObject("taobao", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap tick {
+            get {
+                object obj = ResourceManager.GetObject("tick", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap TodayBadge {
+            get {
+                object obj = ResourceManager.GetObject("TodayBadge", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1161,6 +1513,14 @@ namespace RaldeRa.Properties {
         }
         
         /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap Tt8xOd8U5U() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Byte[].
         /// </summary>
         internal static byte[] Vcredist_x86_SP1 {
@@ -1178,6 +1538,32 @@ namespace RaldeRa.Properties {
                 object obj = ResourceManager.GetObject("vhicle", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap vip {
+            get {
+                object obj = ResourceManager.GetObject("vip", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap vyr2TVMpQ7() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap W1ittPWMd() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
@@ -1201,6 +1587,14 @@ namespace RaldeRa.Properties {
         }
         
         /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap WMoxWkUBVe() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap wszsoft {
@@ -1208,6 +1602,42 @@ namespace RaldeRa.Properties {
                 object obj = ResourceManager.GetObject("wszsoft", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap xkong {
+            get {
+                object obj = ResourceManager.GetObject("xkong", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap xnsZBsHRP() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap YesterdayBadge {
+            get {
+                object obj = ResourceManager.GetObject("YesterdayBadge", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Returns the blank placeholder resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap yRZ28R3mOm() {
+            object obj = ResourceManager.GetObject("blank", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
@@ -1236,6 +1666,16 @@ namespace RaldeRa.Properties {
         internal static System.Drawing.Bitmap ztsy22 {
             get {
                 object obj = ResourceManager.GetObject("ztsy22", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap 星号2 {
+            get {
+                object obj = ResourceManager.GetObject("星号2", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -2,10 +2,9 @@ using System;
 using System.Windows.Forms;
 using RaldeRa.Forms.User;
 using RaldeRa.Forms;
-using TELVATRA.TService.AppCode.Serve;
-using TELVATRA.AppCommons;
+using GPZ.AppCommons;
 using RaldeRa.AppCode.SysParam;
-using TELVATRA.TService.AppCode.DAO;
+using GPZ.TService.AppCode.DAO;
 
 namespace Startup
 {

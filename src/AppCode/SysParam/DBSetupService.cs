@@ -1,15 +1,15 @@
 using System;
-using TELVATRA.AppCommons;
+using GPZ.AppCommons;
 using System.Data;
-using TELVATRA.TService.AppCode.Common;
-using TELVATRA.TService.AppCode.DAO;
+using GPZ.TService.AppCode.Common;
+using GPZ.TService.AppCode.DAO;
 using RaldeRa.Forms;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
 namespace RaldeRa.AppCode.SysParam
 {
-    public class DBSetupService : TELVATRA.TService.AppCode.Rule.BusinessRule
+    public class DBSetupService : GPZ.TService.AppCode.Rule.BusinessRule
     {
 
         #region 初始化DB设置参数表
@@ -58,7 +58,7 @@ namespace RaldeRa.AppCode.SysParam
                 ExecuteData.dbserver = dbServer;
                 ExecuteData.dbport = dbPort;
                 ExecuteData.dbuser = dbUser;
-                ExecuteData.dbpass = ExecuteData.DecryptPassWord(dbPass);
+                ExecuteData.dbpass = dbPass;
             }
 
             return result;
@@ -180,7 +180,7 @@ namespace RaldeRa.AppCode.SysParam
                     }
                     if (key.ToLower().Equals("dbpass"))
                     {
-                        ExecuteData.dbpass = ExecuteData.DecryptPassWord(value);
+                        ExecuteData.dbpass = value;
                     }
                     if (key.ToLower().Equals("dbname"))
                     {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Data;
 
-using TELVATRA.TService.AppCode.Rule;
+using GPZ.TService.AppCode.Rule;
 
 namespace RaldeRa.AppCode.SysParam
 {

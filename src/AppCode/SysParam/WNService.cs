@@ -3,8 +3,8 @@ using System.Linq;
 using System.Text;
 using System.Data;
 
-using TELVATRA.TService.AppCode.Rule;
-using TELVATRA.AppCommons;
+using GPZ.TService.AppCode.Rule;
+using GPZ.AppCommons;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;

@@ -54,9 +54,47 @@ namespace RaldeRa.AppCode.User
         /// 使用权限
         /// </summary>
         private string Rightscope_;
+        /// <summary>
+        /// 用户角色名称
+        /// </summary>
+        private string userRoleText_;
+        /// <summary>
+        /// 用户组名称
+        /// </summary>
+        private string userGroupText_;
         #endregion
 
         #region 属性
+        /// <summary>
+        /// 用户角色名称
+        /// </summary>
+        public string UserRoleText
+        {
+            get
+            {
+                return userRoleText_;
+            }
+            set
+            {
+                userRoleText_ = value;
+            }
+        }
+
+        /// <summary>
+        /// 用户组名称
+        /// </summary>
+        public string UserGroupText
+        {
+            get
+            {
+                return userGroupText_;
+            }
+            set
+            {
+                userGroupText_ = value;
+            }
+        }
+
         /// <summary>
         /// 用户值
         /// </summary>

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CSharpWin;
-using TELVATRA.AppCommons;
+using GPZ.AppCommons;
 using Com.App.Receipt.Forms.JXCSystem;
 
 namespace RaldeRa.Forms.Index
@@ -94,7 +94,7 @@ namespace RaldeRa.Forms.Index
             creatDataLabel("库存台账监控预/品警", "rr004", "form4");
             creatDataLabel("工业耗材台账监控预/品警", "rr008", "form14");
             // This link appears only when cusTabShow contains "tabcom".
-            if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("tabcom"))
+            if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("tabcom"))
             {
                 creatDataLabel("往来往款记录监控", "rr003", "form5");
             }

@@ -17,10 +17,10 @@ namespace RaldeRa.Forms.Index
 	using Com.KHSYS.AppCode.Salerecord;
 	using Com.KHSYS.AppCode.SeeCustomer;
 	using Com.KHSYS.Forms.Notice;
-	using TELVATRA.AppCommons;
-	using TELVATRA.AppCommons.Common;
-	using TELVATRA.AppCommons.Common.Logging;
-	using TELVATRA.AppCommons.Enum;
+	using GPZ.AppCommons;
+	using GPZ.AppCommons.Common;
+	using GPZ.AppCommons.Common.Logging;
+	using GPZ.AppCommons.Enum;
 	using Com.KHSYS.EntityObject;
 	using Com.KHSYS.AppCode.SysParam;
 	using Com.KHSYS.AppCode.Worker;

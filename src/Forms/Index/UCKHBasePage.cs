@@ -153,7 +153,7 @@ namespace RaldeRa.Forms.Index
                 DataTable dt;
                 // vwhere is static and is replaced before every getSalerecordStatic call, so each
                 // query sees only the filter set just before it.
-                SalerecordService.vwhere = string.Format(" LoanMan IN ({0})", TELVATRA.AppCommons.FunctionParam.userEntity.Memberid);
+                SalerecordService.vwhere = string.Format(" LoanMan IN ({0})", GPZ.AppCommons.FunctionParam.userEntity.Memberid);
 
                 dt = salerecordService.getSalerecordStatic();
                 if (dt != null && dt.Rows.Count > 0)
@@ -241,7 +241,7 @@ namespace RaldeRa.Forms.Index
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string ChkMoney(string mmCount)
         {
-            string fkSum = TELVATRA.AppCommons.Common.QCommon.CheckMoney(mmCount);
+            string fkSum = GPZ.AppCommons.Common.QCommon.CheckMoney(mmCount);
             // An empty result from CheckMoney is shown as "---" instead of a blank label.
             if (fkSum.Length <= 0)
             {
@@ -376,7 +376,7 @@ namespace RaldeRa.Forms.Index
                 case "label_SeeNowMore": //更多
                     xm = "开户人姓名";
                     NoticeService noticeService = new NoticeService();
-                    dgv.DataSource = noticeService.GetNotice_TodaySee(condition, TELVATRA.AppCommons.FunctionParam.UserName,DateTime.Now.ToString("yyyy-MM-dd"),"yyyy-MM-dd 23:59:59");
+                    dgv.DataSource = noticeService.GetNotice_TodaySee(condition, GPZ.AppCommons.FunctionParam.UserName,DateTime.Now.ToString("yyyy-MM-dd"),"yyyy-MM-dd 23:59:59");
                     noticeService = null;
                     break;
                 default: //全部
@@ -499,7 +499,7 @@ namespace RaldeRa.Forms.Index
                         }
                     }
 
-                    TELVATRA.AppCommons.FunctionParam.cusTabShow = TELVATRA.AppCommons.FunctionParam.ShowOrHide = sb.ToString();
+                    GPZ.AppCommons.FunctionParam.cusTabShow = GPZ.AppCommons.FunctionParam.ShowOrHide = sb.ToString();
                     dtTabsItems.Dispose();
 
                 }
@@ -508,55 +508,55 @@ namespace RaldeRa.Forms.Index
                 string addString = "未处理,待放款更新,已拒贷,贷记卡面签,收入证明面签,自雇人士面签,公积金面签,非面签,从未面签";
                 // The checks use substring Contains on the whole comma list, so a group name that
                 // appears inside another entry also matches.
-                if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("四大行"))
+                if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("四大行"))
                 {
                     addString = addString + ",五大行,农商行,邮储行";
                 }
-                if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("信托证券"))
+                if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("信托证券"))
                 {
                     addString = addString + ",车位贷,中航信托,东莞信托,信托,太平洋,三顺,粤信,鹏信,百瑞信托,证券,华南,易鑫车贷";
                 }
-                if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("微贷金融"))
+                if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("微贷金融"))
                 {
                     addString = addString + ",安粤,东兴,福客多,粤财,微屋,挚泰金融,厚西资管,万融普惠,深投控,兴泰,长城国润,松湖众富,飞来峰,文银,微汇贷,长城国兴";
                 }
-                if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("大中小型民营银行"))
+                if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("大中小型民营银行"))
                 {
                     addString = addString + ",深圳前海微众银行,平安普惠金融,挚泰,国美金融,易鑫征信,民生易贷,恒昌商务邹,前海微财,中企,互金小贷,广银联,企付天下,东亚前海,前海富邦银行,龙钢商业保理,小诺钱包,钱大掌柜贷,一路发";
                     addString = addString + ",易鑫养车贷,眼明科技贷,中企商城商家贷,煜武易通达,善诺征信,中金信托,熠德展嘉,小诺易贷,微众房抵贷,平安租赁保理,医易联,鑫顺隆,建设通,中企星联";
                 }
-                if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("外资银行"))
+                if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("外资银行"))
                 {
                     addString = addString + ",花旗,渣打,汇丰,三菱";
                 }
 
-                if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("其余股份制商业银行"))
+                if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("其余股份制商业银行"))
                 {
                     addString = addString + ",广发,招商,兴业,华夏,浦发,光大,农村合作银行,民生,三农,村镇银行,新鸿基,农村商业银行,金融机构";
                 }
 
-                if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("其他银行"))
+                if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("其他银行"))
                 {
                     addString = addString + ",工银安盛,东海国际,中银消费,恒丰,中信,招联,浙商,解押证明"; 
                 }
 
-                if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("TabGroup8"))
+                if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("TabGroup8"))
                 {
                     addString = addString + ",TabGroup8";
                 }
 
-                if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("TabGroup9"))
+                if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("TabGroup9"))
                 {
                     addString = addString + ",TabGroup9";
                 }
 
-                if (TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("TabGroup10"))
+                if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains("TabGroup10"))
                 {
                     addString = addString + ",TabGroup10";
                 }
 
                
-                string[] strSplit = TELVATRA.AppCommons.FunctionParam.cusTabShow.Split(',');
+                string[] strSplit = GPZ.AppCommons.FunctionParam.cusTabShow.Split(',');
 
                 if (strSplit.Length > 0)
                 {

@@ -183,16 +183,16 @@ namespace RaldeRa.Forms.User
         /// <param name="e"></param>
         private void LinkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            TELVATRA.AppCommons.Common.QCommon.openUrl(this.linkLabel1.Text);
+            GPZ.AppCommons.Common.QCommon.openUrl(this.linkLabel1.Text);
         }
 
         private void FormAbout_Load(object sender, EventArgs e)
         {
-            this.linkLabel3.Visible = (TELVATRA.TService.AppCode.Common.Authorizate.AuthorizateMode.ToLower().Equals("cloud") || TELVATRA.TService.AppCode.Common.Authorizate.AuthorizateMode.ToLower().Equals("saas"))
-                && TELVATRA.AppCommons.FunctionParam.cusTabShow.Contains("<授权管理>"
+            this.linkLabel3.Visible = (GPZ.TService.AppCode.Common.Authorizate.AuthorizateMode.ToLower().Equals("cloud") || GPZ.TService.AppCode.Common.Authorizate.AuthorizateMode.ToLower().Equals("saas"))
+                && GPZ.AppCommons.FunctionParam.cusTabShow.Contains("<授权管理>"
                 );
             this.lblUpdateVersion.Text = string.Format("未授权用户：（{0}家)", Com.KHSYS.AppCode.SysParam.SysParamService.usernum);
-            this.lblCopyright.Text = TELVATRA.AppCommons.FunctionParam.SoftName + "，版本：1.0.5588" + TELVATRA.AppCommons.Common.QCommon.GetCopyright();
+            this.lblCopyright.Text = GPZ.AppCommons.FunctionParam.SoftName + "，版本：1.0.5588" + GPZ.AppCommons.Common.QCommon.GetCopyright();
             Com.KHSYS.AppCode.SysParam.SysParamService bll = new Com.KHSYS.AppCode.SysParam.SysParamService();
             DataTable dt = bll.GetSysTBList(" and sysid=1 and dataType='TIPS' and Name='__判断是否已授权__'");
             if (dt != null && dt.Rows.Count > 0)
@@ -211,7 +211,7 @@ namespace RaldeRa.Forms.User
 
         private void LblUpdateVersion_Click(object sender, EventArgs e)
         {
-            TELVATRA.TService.FormAuthorize frmOrg1 = new TELVATRA.TService.FormAuthorize();
+            GPZ.TService.FormAuthorize frmOrg1 = new GPZ.TService.FormAuthorize();
             frmOrg1.ShowDialog();
             frmOrg1.Dispose();
         }

@@ -1,0 +1,99 @@
+using System.Linq;
+using System.Windows.Forms;
+using GPZ.AppCommons;
+using GPZ.TService.AppCode.DAO;
+using GPZ.TService.AppCode.Rule;
+using RaldeRa.AppCode.SysParam;
+using RaldeRa.Forms;
+using RaldeRa.Forms.User;
+using Xunit;
+
+namespace RaldeRa.Tests
+{
+    public class StartupTests
+    {
+        [Fact]
+        public void Start_loads_parameters_and_settings_then_connects_or_refuses()
+        {
+            Db.Use();
+            Db.Exec("replace into t_u_sysparameter(`Key`,`IndexKey`,`Value`) values('SmsServiceUrl','sms','http://127.0.0.1:9/sms')");
+            DBSetupService service = new DBSetupService();
+            service.GetPrivilegeParam();
+            Assert.Equal("http://127.0.0.1:9/sms", FunctionParam.SmsServiceUrl);
+            ExecuteData.database = "";
+            service.GetDBSetup();
+            Assert.Equal("mysql", ExecuteData.database);
+            Assert.True(service.TestDBConnection());
+
+            ExecuteData.dbserver = "127.0.0.2";
+            ExecuteData.dbport = "1";
+            var shown = Ui.Modals(() => Assert.False(service.TestDBConnection()));
+            Assert.Contains("服务器参数错误", shown.Single());
+        }
+
+        [Fact]
+        public void Database_setup_tests_and_saves_the_server_the_next_start_uses()
+        {
+            Db.Use();
+            using (DBForm form = new DBForm())
+            {
+                form.Show();
+                TextBox server = Ui.Field<TextBox>(form, "txDBServer");
+                Assert.False(string.IsNullOrEmpty(Ui.Field<Label>(form, "txDBServerLocal").Text));
+                Assert.Equal("127.0.0.1", server.Text);
+
+                server.Text = "";
+                Assert.Contains("请输入服务器地址", Ui.Modals(() => Ui.Click(form, "btSave_Click")).Single());
+
+                server.Text = "127.0.0.1";
+                Assert.Empty(Ui.Modals(() => Ui.Click(form, "btn_Connect_Click")));
+                Assert.True(Ui.Field<Label>(form, "lb_connect").Visible);
+
+                Assert.Contains("保存成功", Ui.Modals(() => Ui.Click(form, "btSave_Click")).Single());
+            }
+            Assert.Equal("1", Db.Scalar("select count(*) from t_u_sysparameter where `Key`='DBServer'"));
+            ExecuteData.database = "";
+            DBSetupService service = new DBSetupService();
+            service.GetDBSetup();
+            Assert.Equal("mysql", ExecuteData.database);
+            Assert.True(service.TestDBConnection());
+        }
+
+        [Fact]
+        public void Login_checks_name_and_password_and_fills_the_user()
+        {
+            Db.Use();
+            using (FormLogin form = new FormLogin())
+            {
+                form.Show();
+                TextBox name = Ui.Field<TextBox>(form, "txtUserName"), pass = Ui.Field<TextBox>(form, "txtPassword");
+                Assert.Contains("请输入用户名和密码", Ui.Modals(() => Ui.Click(form, "btnLogin_Click")).Single());
+                name.Text = "admin";
+                pass.Text = "wrong";
+                Assert.Contains("用户名或密码错误", Ui.Modals(() => Ui.Click(form, "btnLogin_Click")).Single());
+                pass.Text = "admin";
+                Assert.Empty(Ui.Modals(() => Ui.Click(form, "btnLogin_Click")));
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal("MANAGER", FunctionParam.userEntity.UserRole);
+            Assert.Equal("管理员", FunctionParam.userEntity.UserRoleText);
+            Assert.Equal("总部", FunctionParam.userEntity.UserGroupText);
+            Assert.Equal("admin", FunctionParam.UserName);
+            Assert.Equal(FunctionParam.userCode, Db.Scalar("select usercode from adduser where username='admin'"));
+        }
+
+        [Fact]
+        public void Rules_password_decryption_and_failing_sql()
+        {
+            Assert.Equal("crm", ExecuteData.DecryptPassWord("Y3Jt"));
+            Db.Use();
+            BusinessRule rule = new BusinessRule();
+            Assert.Null(rule.SearchList("select * from [dbo].[T_U_BaseTc012]"));
+            Assert.True(rule.ExecuteDatabase("INSERT INTO [dbo].[T_U_BaseTc012] VALUES('')") < 0);
+            rule.Function = "A_SearchData";
+            rule.JsonData = "{\"search\":[{\"table\":\"adduser\",\"field\":\"nick\"}],";
+            rule.JsonCondition = "\"condition\":{\"username\":\"admin\"}}";
+            Assert.Equal("管理员", rule.SearchList().Rows[0][0]);
+        }
+    }
+}
