@@ -59,6 +59,30 @@ INSERT INTO adduser(username,userpass,nick,memberid,userrole,usergroup,righttype
 VALUES ('admin','admin','管理员','1','MANAGER','G001','MANAGER');
 
 -- == 关于与授权（issue 3） ==
+CREATE TABLE t_u_systb (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  sysid int NOT NULL DEFAULT 1,
+  dataType varchar(50) NOT NULL DEFAULT '',
+  Name varchar(100) NOT NULL DEFAULT '',
+  firstPath varchar(500) NOT NULL DEFAULT '',
+  password varchar(100) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE temp_definename_sysparam003 (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  syscode varchar(50) NOT NULL DEFAULT '',
+  sysname varchar(100) NOT NULL DEFAULT '',
+  remark varchar(200) NOT NULL DEFAULT '',
+  isalarm varchar(10) NOT NULL DEFAULT '0',
+  pagesize varchar(10) NOT NULL DEFAULT '20',
+  SYNCHRO varchar(10) NOT NULL DEFAULT '0',
+  SERVERPARAM varchar(500) NOT NULL DEFAULT '',
+  enddate date NOT NULL
+) DEFAULT CHARSET=utf8mb4;
+
+-- syscode 'CF001' is the customer (crm) edition ('1' would be jxc); enddate is the day of install: never authorised.
+INSERT INTO temp_definename_sysparam003(syscode,sysname,remark,isalarm,pagesize,enddate)
+VALUES ('CF001','temp_definename_sysparam003','标准','1','20',CURDATE());
 
 -- == 客户与公海（issue 4） ==
 
