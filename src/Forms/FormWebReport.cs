@@ -66,7 +66,7 @@ namespace RaldeRa.Forms
         /// <param name="e"></param>
         protected void FormWebReport_Load(object sender, EventArgs e)
         {
-            webBrowser1.Navigate(string.Format("{0}Web/Report.aspx", GPZ.AppCommons.FunctionParam.AppPath));
+            webBrowser1.Navigate(string.Format("{0}\\Web\\Report.aspx", GPZ.AppCommons.FunctionParam.AppPath));
         }
     }
 }

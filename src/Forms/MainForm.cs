@@ -124,7 +124,8 @@ namespace RaldeRa.Forms
         private int maxHeight = 727;
         public static bool isClose = false;
         /// <summary>
-        /// Set outside this form. It must be non-empty for the periodic key check to start in Load.
+        /// Taken in Load from the stored USB check code (Win32Management.USBCode). It must be
+        /// non-empty for the periodic key check to start.
         /// </summary>
         public static string usbcode = string.Empty;
         private FormWindowState windowState = FormWindowState.Maximized;
@@ -498,14 +499,14 @@ namespace RaldeRa.Forms
                 case "自定义1":
                     {
                         UCBasePage ucRCord = new UCBasePage();
-                        ucRCord.uctype = "UCForm1";
+                        ucRCord.uctype = "sys";
                         ShowUserControl(ucRCord, "自定义1");
                         break;
                     }
                 case "自定义2":
                     {
                         UCBasePage ucRCord = new UCBasePage();
-                        ucRCord.uctype = "UCForm2";
+                        ucRCord.uctype = "pos";
                         ShowUserControl(ucRCord, "自定义2");
                         break;
                     }
@@ -1401,10 +1402,11 @@ namespace RaldeRa.Forms
             //初始化系统菜单
             panelMessageInfo.Visible = false;
             // The designer puts five items on qMainToolBar (indices 0–4). Index 6 exists only
-            // after SChangedBindTsbToolBar has appended at least two more, so this call must stay
-            // after that binding step. The item must also be a ToolStripButton, because
-            // TsBtnWNGroup_Click casts sender to that type.
-            this.TsBtnWNGroup_Click(this.qMainToolBar.Items[6], e);
+            // after SChangedBindTsbToolBar has appended a separator and a button, so this call must
+            // stay after that binding step and is skipped when no module group was bound. The item
+            // must also be a ToolStripButton, because TsBtnWNGroup_Click casts sender to that type.
+            if (this.qMainToolBar.Items.Count > 6)
+                this.TsBtnWNGroup_Click(this.qMainToolBar.Items[6], e);
 
             //权限设置
             toolUserGPosRoles.Visible = toolUserPosRoles.Visible =
@@ -1466,6 +1468,7 @@ namespace RaldeRa.Forms
             this.ChkMsgBirthdayTimer.Interval = 500;
 
             //判断机器码
+            usbcode = Win32Management.USBCode;
             if (usbcode.Length > 0)
             {
                 // The key check runs every 3 s and starts only when usbcode is non-empty.
@@ -1488,7 +1491,7 @@ namespace RaldeRa.Forms
         private void ChangedToolBarImage()
         {
             //图像
-            string strLogo = string.Format("{0}picLogo.png", FunctionParam.AppPath);
+            string strLogo = string.Format("{0}\\picLogo.png", FunctionParam.AppPath);
             if (System.IO.File.Exists(strLogo))
             {
                 // picLogo.png feeds the user logo and picLogo1.png feeds the header label. Each
@@ -1496,7 +1499,7 @@ namespace RaldeRa.Forms
                 picUserLogo.Image = System.Drawing.Image.FromFile(strLogo);
             }
 
-            string strLogo1 = string.Format("{0}picLogo1.png", FunctionParam.AppPath);
+            string strLogo1 = string.Format("{0}\\picLogo1.png", FunctionParam.AppPath);
             if (System.IO.File.Exists(strLogo1))
             {
                 lblLogo.Image = System.Drawing.Image.FromFile(strLogo1);
@@ -1590,7 +1593,7 @@ namespace RaldeRa.Forms
         /// <param name="e"></param>
         private void SChangedMainFormClosing(object sender, FormClosingEventArgs e)
         {
-            if (e.CloseReason.ToString().ToLower().Contains("usermouseclosing"))
+            if (e.CloseReason.ToString().ToLower().Contains("userclosing"))
             {
                 if (!MainForm.isClose)
                 {
@@ -1605,7 +1608,7 @@ namespace RaldeRa.Forms
                             if (sdtype.Equals("play") && ExecuteData.isExecute)
                             {
                                 QCommon.SaveUSBXml();
-                                string syncFile = FunctionParam.AppPath + "UsbSync.exe";
+                                string syncFile = FunctionParam.AppPath + "\\UsbSync.exe";
                                 if (System.IO.File.Exists(syncFile))
                                 {
                                     QCommon.openFile(syncFile);

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
-using Com.KHSYS.AppCode.Common;
 using Com.KHSYS.AppCode.Customer;
 using Com.KHSYS.AppCode.NewSys;
 using Com.KHSYS.AppCode.Notice;
@@ -33,23 +32,23 @@ namespace RaldeRa.Forms
             // added, so repeated reloads never pile up duplicate columns.
             SelectionGrid.Columns.Clear();
             SelectionGrid.AutoGenerateColumns = false;
-            Com.KHSYS.AppCode.Common.WinControl.recordCount = GPZ.TService.AppCode.Rule.BusinessRule.RecordCount;
+            GPZ.AppCommons.Common.WinControl.recordCount = GPZ.TService.AppCode.Rule.BusinessRule.RecordCount;
             double page = 0d;
-            navPositionLabel.Text = Com.KHSYS.AppCode.Common.WinControl.getPageContent_Min(Com.KHSYS.AppCode.Common.WinControl.recordCount, ref page);
+            navPositionLabel.Text = GPZ.AppCommons.Common.WinControl.getPageContent_Min(GPZ.AppCommons.Common.WinControl.recordCount, ref page);
             // The page count comes back through the ref argument. One page, or none for zero
             // records, disables all four navigation buttons.
             if (page <= 1d)
             {
                 navSaveButton.Enabled = false;
                 navDeleteButton.Enabled = false;
-                aincHvWpkm.Enabled = false;
+                firstPageButton.Enabled = false;
                 lastPageButton.Enabled = false;
             }
             else
             {
                 navSaveButton.Enabled = true;
                 navDeleteButton.Enabled = true;
-                aincHvWpkm.Enabled = true;
+                firstPageButton.Enabled = true;
                 lastPageButton.Enabled = true;
             }
 
@@ -358,19 +357,19 @@ namespace RaldeRa.Forms
                 // stops its reload.
                 switch (selname)
                 {
-                    case "gPageCustom":
+                    case "tabCusInfo":
                         LoadCustomers(currentCondition);
                         break;
-                    case "gPageNotice":
+                    case "Tab_CusCall":
                         LoadNotices();
                         break;
-                    case "gPageMsg":
+                    case "tabPage1":
                         LoadConfigText();
                         break;
-                    case "gPageWorkPlan":
+                    case "tabNotClick":
                         RefreshTodayGrid();
                         break;
-                    case "gPageTask":
+                    case "Tab_EmalList":
                         RefreshRecentGrid();
                         break;
 

@@ -26,7 +26,7 @@ namespace RaldeRa.Forms
 			SystemMenu.Visible = isAdmin;
 			ParamsMenu.Visible = isAdmin;
 
-			X41xX79tan.Visible = FunctionParam.userEntity.UserRole.Equals(StringTable.ProcessMemoryHelper.LoadEmbeddedString(17504)) || FunctionParam.userEntity.Righttype.Contains(StringTable.ProcessMemoryHelper.LoadEmbeddedString(17510));
+			userFormItem.Visible = FunctionParam.userEntity.UserRole.Equals(StringTable.ProcessMemoryHelper.LoadEmbeddedString(17504)) || FunctionParam.userEntity.Righttype.Contains(StringTable.ProcessMemoryHelper.LoadEmbeddedString(17510));
 
 			bool canManage = FunctionParam.userEntity.UserRole.Equals(StringTable.ProcessMemoryHelper.LoadEmbeddedString(17518)) || FunctionParam.userEntity.Righttype.Contains(StringTable.ProcessMemoryHelper.LoadEmbeddedString(17524));
 			RoleMenu.Visible = canManage;
@@ -208,7 +208,7 @@ namespace RaldeRa.Forms
 			frm.Dispose();
         }
         
-        void OpenGroupForm(object sender, EventArgs e)
+        void OpenSystemMenu(object sender, EventArgs e)
 		{
             FormGroup frm =new FormGroup();
             frm.ShowDialog();
@@ -314,7 +314,7 @@ namespace RaldeRa.Forms
 		{
         	
             try {
-            	string sth = string.Format(@"{0}sysconfig.txt", FunctionParam.AppPath);
+            	string sth = string.Format(@"{0}\sysconfig.txt", FunctionParam.AppPath);
             	if(!File.Exists(sth)){
             		File.Create(sth).Dispose();
             	}
@@ -328,7 +328,7 @@ namespace RaldeRa.Forms
         }
         //保存数据
         void SaveConfigText(object sender,EventArgs e){
-        	string sth = string.Format(@"{0}sysconfig.txt", FunctionParam.AppPath);
+        	string sth = string.Format(@"{0}\sysconfig.txt", FunctionParam.AppPath);
         	if(!File.Exists(sth)){
         		File.Create(sth).Dispose();
         	}

@@ -361,7 +361,7 @@ namespace RaldeRa.Forms
 			this.firstPageButton.RightToLeftAutoMirrorImage = true;
 			this.firstPageButton.Size = new global::System.Drawing.Size(35, 22);
 			this.firstPageButton.Text = "上页";
-			this.firstPageButton.Click += new global::System.EventHandler(this.LastPage_Click);
+			this.firstPageButton.Click += new global::System.EventHandler(this.PrevPage_Click);
 			this.navDeleteButton.DisplayStyle = global::System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.navDeleteButton.Image = (global::System.Drawing.Image)resources.GetObject("ToolMovePrevious.Image");
 			this.navDeleteButton.Name = "ToolMovePrevious";
@@ -375,7 +375,7 @@ namespace RaldeRa.Forms
 			this.navSaveButton.RightToLeftAutoMirrorImage = true;
 			this.navSaveButton.Size = new global::System.Drawing.Size(35, 22);
 			this.navSaveButton.Text = "首页";
-			this.navSaveButton.Click += new global::System.EventHandler(this.PrevPage_Click);
+			this.navSaveButton.Click += new global::System.EventHandler(this.FirstPage_Click);
 			this.lastPageButton.DisplayStyle = global::System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.lastPageButton.Image = (global::System.Drawing.Image)resources.GetObject("ToolMoveLast.Image");
 			this.lastPageButton.Name = "ToolMoveLast";
@@ -383,7 +383,7 @@ namespace RaldeRa.Forms
 			this.lastPageButton.Size = new global::System.Drawing.Size(35, 22);
 			this.lastPageButton.Text = "末页";
 			this.lastPageButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.TextBeforeImage;
-			this.lastPageButton.Click += new global::System.EventHandler(this.FirstPage_Click);
+			this.lastPageButton.Click += new global::System.EventHandler(this.LastPage_Click);
 			this.navPositionLabel.Name = "PagesNum";
 			this.navPositionLabel.Size = new global::System.Drawing.Size(20, 22);
 			this.navPositionLabel.Text = "共页";
@@ -478,7 +478,7 @@ namespace RaldeRa.Forms
 			this.footerNavigator.PositionItem = null;
 			this.footerNavigator.Size = new global::System.Drawing.Size(292, 28);
 			this.footerNavigator.TabIndex = 2;
-			this.footerNavigator.Text = global::StringTable.ProcessMemoryHelper.LoadEmbeddedString(21136);
+			this.footerNavigator.Text = global::RaldeRa.StringTable.ProcessMemoryHelper.LoadEmbeddedString(21136);
 			this.footerSpacerLabel.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.footerSpacerLabel.Name = "toolStripLabel1";
 			this.footerSpacerLabel.Size = new global::System.Drawing.Size(13, 25);
@@ -558,9 +558,9 @@ namespace RaldeRa.Forms
 			this.userFormItem.Click += new global::System.EventHandler(this.OpenUserForm);
 			this.exportSeparator.Name = "toolStripSeparator3";
 			this.exportSeparator.Size = new global::System.Drawing.Size(143, 6);
-			this.helpAboutItem.Name = global::StringTable.ProcessMemoryHelper.LoadEmbeddedString(21670);
+			this.helpAboutItem.Name = global::RaldeRa.StringTable.ProcessMemoryHelper.LoadEmbeddedString(21670);
 			this.helpAboutItem.Size = new global::System.Drawing.Size(146, 22);
-			this.helpAboutItem.Text = global::StringTable.ProcessMemoryHelper.LoadEmbeddedString(21712);
+			this.helpAboutItem.Text = global::RaldeRa.StringTable.ProcessMemoryHelper.LoadEmbeddedString(21712);
 			this.helpAboutItem.Visible = false;
 			this.helpAboutItem.Click += new global::System.EventHandler(this.OpenStaticReport);
 			this.MyAccountMenu.Image = (global::System.Drawing.Image)global::RaldeRa.Properties.Resources.br();
@@ -664,7 +664,7 @@ namespace RaldeRa.Forms
 			this.searchPanel.Controls.Add(this.searchNavigator);
 			this.searchPanel.Dock = global::System.Windows.Forms.DockStyle.Top;
 			this.searchPanel.Location = new global::System.Drawing.Point(0, 62);
-			this.searchPanel.Name = global::StringTable.ProcessMemoryHelper.LoadEmbeddedString(22326);
+			this.searchPanel.Name = global::RaldeRa.StringTable.ProcessMemoryHelper.LoadEmbeddedString(22326);
 			this.searchPanel.Size = new global::System.Drawing.Size(292, 32);
 			this.searchPanel.TabIndex = 18;
 			this.searchNavigator.AddNewItem = null;

@@ -9,9 +9,7 @@ using RaldeRa.AppCode.SysParam;
 using GPZ.AppCommons.Common;
 using System.Data;
 using Com.KHSYS.AppCode.Customer;
-using GPZService.AppCode;
 using System.IO;
-using GPZService.AppCode.DAO;
 using System.Configuration;
 using Com.KHSYS.Forms.Customer;
 using GPZ.TService.AppCode.DAO;
@@ -66,7 +64,6 @@ namespace RaldeRa.Forms
         private Panel detailPanel;
         private DataGridView SelectionGrid;
         private BindingNavigator gridNavigator;
-        private ToolStripButton navAddButton;
         private ToolStripButton navDeleteButton;
         private ToolStripButton navSaveButton;
         private ToolStripButton lastPageButton;
@@ -80,7 +77,6 @@ namespace RaldeRa.Forms
         private DataGridView RecentGrid;
         private Panel footerPanel;
         private BindingNavigator footerNavigator;
-        private ToolStripLabel footerLabel;
         private ToolStripDropDownButton columnsDropDown;
         private ToolStripMenuItem EmailMenu;
         private ToolStripMenuItem CustomerMenu;
@@ -92,7 +88,6 @@ namespace RaldeRa.Forms
         private ToolStripMenuItem exportCsvItem;
         private ToolStripMenuItem ParamsMenu;
         private ToolStripMenuItem SystemMenu;
-        private ToolStripMenuItem OptionsMenu;
         private ToolStripSeparator exportSeparator;
         private ToolStripMenuItem helpAboutItem;
         private ToolStripMenuItem MyAccountMenu;
@@ -289,6 +284,7 @@ namespace RaldeRa.Forms
             // LoadUserInfo runs BuildCustomTabList, which must fill cusTabShow before the Contains
             // test below reads it.
             LoadUserInfo();//加载个人信息
+            ApplyMenuPermissions();
             RefreshTodayGrid();
             ((TabControl)mainTabs).SelectedTab.BackColor = System.Drawing.Color.SkyBlue;
             if (GPZ.AppCommons.FunctionParam.cusTabShow.Contains(StringTable.ProcessMemoryHelper.LoadEmbeddedString(11946)))

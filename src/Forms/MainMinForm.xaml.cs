@@ -81,7 +81,7 @@ namespace RaldeRa.Forms
                 if (sf.Equals("true")&&ExecuteData.isExecute)
                 {
                     GPZ.AppCommons.Common.QCommon.SaveUSBXml();
-                    string path_out = FunctionParam.AppPath + "errorBackup.log.txt";
+                    string path_out = FunctionParam.AppPath + "\\errorBackup.log.txt";
                     // If errorBackup.log.txt is in the application folder, it is opened for the
                     // user.
                     if (File.Exists(path_out))
@@ -108,7 +108,7 @@ namespace RaldeRa.Forms
         /// <param name="sender"></param>
         /// <param name="e"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void dataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void OnGridCellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
                 // A negative row index means the header was double-clicked, and it has no bound
                 // row.
@@ -134,9 +134,9 @@ namespace RaldeRa.Forms
                     FormShow.act = "查看";
                     if (myform.ShowDialog() == DialogResult.OK)
                     {
-                        // Only dataGridView2 refreshes the today list; every other grid refreshes
+                        // Only the today grid (DgvCusInfo) refreshes the today list; every other grid refreshes
                         // the recent list.
-                        if (dvg.Name.Equals("dataGridView2"))
+                        if (dvg.Name.Equals("DgvCusInfo"))
                         {
                             RefreshTodayGrid();
                         }
@@ -166,7 +166,7 @@ namespace RaldeRa.Forms
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void dataGridView_CellMouseDownForDataGridView1(object sender, DataGridViewCellMouseEventArgs e)
+        private void OnGridCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             activeGrid = (DataGridView)sender;
             if (activeGrid == null) return;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Com.KHSYS.AppCode.Common;
+using GPZ.AppCommons.Common;
 using RaldeRa.Properties;
 using Com.KHSYS.AppCode.Notice;
 using Com.KHSYS.AppCode.SeeCustomer;

@@ -13,7 +13,7 @@ using Com.KHSYS.AppCode.Notice;
 using Com.KHSYS.AppCode.Salerecord;
 using Com.KHSYS.AppCode.SeeCustomer;
 using Com.KHSYS.AppCode.SysParam;
-using Com.KHSYS.AppCode.Common;
+using GPZ.AppCommons.Common;
 
 using RaldeRa.AppCode.SysParam;
 

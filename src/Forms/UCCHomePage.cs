@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace RaldeRa.Forms.Index
+namespace RaldeRa.Forms
 {
 	using System;
 	using System.ComponentModel;
@@ -8,9 +8,6 @@ namespace RaldeRa.Forms.Index
 	using System.Drawing;
 	using System.Windows.Forms;
 
-	using Authorizate.Core;
-	using Com.KHSYS.AppCode.Bill;
-	using Com.KHSYS.AppCode.Common;
 	using Com.KHSYS.AppCode.Customer;
 	using Com.KHSYS.AppCode.Notice;
 	using Com.KHSYS.AppCode.NewSys;
@@ -19,20 +16,20 @@ namespace RaldeRa.Forms.Index
 	using Com.KHSYS.Forms.Notice;
 	using GPZ.AppCommons;
 	using GPZ.AppCommons.Common;
-	using GPZ.AppCommons.Common.Logging;
-	using GPZ.AppCommons.Enum;
-	using Com.KHSYS.EntityObject;
 	using Com.KHSYS.AppCode.SysParam;
-	using Com.KHSYS.AppCode.Worker;
-	using RaldeRa.Controls;
     
 	
 	/// <summary>
 	/// The start page: follow-up and work grids, notices, sales progress bars and visit counts, all
 	/// loaded on the first timer tick.
 	/// </summary>
-	public class UCIndex : System.Windows.Forms.UserControl
+	public class UCCHomePage : System.Windows.Forms.UserControl
 	{
+		/// <summary>
+		/// 主窗体与简洁窗体的实例，供各页面回调
+		/// </summary>
+		public static MainForm mainfrm;
+		public static MainMinForm mainminfrm;
 		private System.Windows.Forms.Label lblLegendCaption;
 		private System.Windows.Forms.Label lblLegendDone;
 		private System.Windows.Forms.Label lblLegendTotal;
@@ -111,7 +108,7 @@ namespace RaldeRa.Forms.Index
 		private System.ComponentModel.IContainer components = null;
 		
 		
-		public UCIndex()
+		public UCCHomePage()
 		{
 			//
 			// Windows 窗体设计器支持所必需的
@@ -133,7 +130,7 @@ namespace RaldeRa.Forms.Index
 			this.components = new System.ComponentModel.Container();
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCIndex));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCCHomePage));
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -1129,7 +1126,7 @@ namespace RaldeRa.Forms.Index
 			this.lblWorkSideImage.Size = new System.Drawing.Size(68, 87);
 			this.lblWorkSideImage.TabIndex = 1;
 			// 
-			// UCIndex
+			// UCCHomePage
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -1139,7 +1136,7 @@ namespace RaldeRa.Forms.Index
 			this.Controls.Add(this.panelSales);
 			this.Controls.Add(this.panelGap);
 			this.Controls.Add(this.panelRight);
-			this.Name = "UCIndex";
+			this.Name = "UCCHomePage";
 			this.Size = new System.Drawing.Size(828, 655);
 			this.Load += new System.EventHandler(this.UCIndexLoad);
 			this.panelScoreTop.ResumeLayout(false);
