@@ -89,7 +89,7 @@ namespace RaldeRa.Forms
                     string email = SelectionGrid.Rows[row].Cells["email"].Value.ToString();
                     // Separators are added only to non-empty parts. Sales "ab" becomes " ab" and
                     // email "a@b" becomes "(a@b", while empty parts add nothing.
-                    SelectionGrid.Rows[row].Cells["custommsg"].Value = string.Format(Res.dgvcustomName, name, sales.Length > 0 ? " " + sales : sales, email.Length > 0 ? "(" + email : email);
+                    SelectionGrid.Rows[row].Cells["custom"].Value = string.Format(Res.dgvcustomName, name, sales.Length > 0 ? " " + sales : sales, email.Length > 0 ? "(" + email : email);
                     if (email.Length <= 0)
                     {
                         SelectionGrid.Rows[row].Cells["hear"].Value = RaldeRa.Properties.Resources.emailimg;

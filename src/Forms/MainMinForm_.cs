@@ -40,7 +40,7 @@ namespace RaldeRa.Forms
 
                 for (int i = 0; i < SelectionGrid.Rows.Count; i++)
                 {
-                    DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)SelectionGrid.Rows[i].Cells["flag"];
+                    DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)SelectionGrid.Rows[i].Cells["ed_cf_is_sel"];
                     // A null or empty checkbox value counts as unticked, so rows that were never
                     // clicked are skipped.
                     if (!(cell.Value == null || cell.Value.ToString().Length <= 0))
@@ -116,7 +116,7 @@ namespace RaldeRa.Forms
 
                 for (int i = 0; i < SelectionGrid.Rows.Count; i++)
                 {
-                    DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)SelectionGrid.Rows[i].Cells["flag"];
+                    DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)SelectionGrid.Rows[i].Cells["ed_cf_is_sel"];
                     //如果当前的行是被选定的才设置
                     if (!(cell.Value == null || cell.Value.ToString().Length <= 0))
                     {
@@ -198,7 +198,7 @@ namespace RaldeRa.Forms
                 this.SelectAllButton.Image = global::RaldeRa.Properties.Resources.queding1;
                 for (int j = 0; j < SelectionGrid.Rows.Count; j++)
                 {
-                    DataGridViewCheckBoxCell cell1 = (DataGridViewCheckBoxCell)SelectionGrid.Rows[j].Cells["flag"];
+                    DataGridViewCheckBoxCell cell1 = (DataGridViewCheckBoxCell)SelectionGrid.Rows[j].Cells["ed_cf_is_sel"];
                     cell1.Value = false;
                 }
             }
@@ -211,7 +211,7 @@ namespace RaldeRa.Forms
                 this.SelectAllButton.Image.Tag = "true";
                 for (int j = 0; j < SelectionGrid.Rows.Count; j++)
                 {
-                    DataGridViewCheckBoxCell cell1 = (DataGridViewCheckBoxCell)SelectionGrid.Rows[j].Cells["flag"];
+                    DataGridViewCheckBoxCell cell1 = (DataGridViewCheckBoxCell)SelectionGrid.Rows[j].Cells["ed_cf_is_sel"];
                     cell1.Value = true;
                 }
             }

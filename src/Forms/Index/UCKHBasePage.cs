@@ -331,7 +331,7 @@ namespace RaldeRa.Forms.Index
                             break;
                     }
                     // The Title cell is overwritten with the bracketed type tag for its row.
-                    dgv.Rows[i].Cells["Title"].Value = bt;
+                    dgv.Rows[i].Cells["bt"].Value = bt;
                 }
             }
 

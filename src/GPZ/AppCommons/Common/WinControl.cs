@@ -131,15 +131,18 @@ namespace GPZ.AppCommons.Common
         /// </summary>
         public static void AddCheckBoxColumn(string name, DataGridView dgv, string header, string dataProperty, int width, bool visible, bool frozen)
         {
-            AddColumn(new DataGridViewCheckBoxColumn(), name, dgv, header, dataProperty, width, visible, frozen);
-            dgv.Columns[name].ReadOnly = false;
+            DataGridViewCheckBoxColumn col = new DataGridViewCheckBoxColumn();
+            AddColumn(col, name, dgv, header, dataProperty, width, visible, frozen);
+            col.ReadOnly = false;
         }
 
+        /// <summary>
+        /// 列名与绑定字段都取 dataProperty；dataProperty 为空时取 name
+        /// </summary>
         static void AddColumn(DataGridViewColumn col, string name, DataGridView dgv, string header, string dataProperty, int width, bool visible, bool frozen)
         {
-            col.Name = name;
+            col.Name = col.DataPropertyName = dataProperty.Length > 0 ? dataProperty : name;
             col.HeaderText = header;
-            col.DataPropertyName = dataProperty;
             col.Visible = visible;
             col.ReadOnly = true;
             if (width > 0)
