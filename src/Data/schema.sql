@@ -63,6 +63,32 @@ VALUES ('admin','admin','管理员','1','MANAGER','G001','MANAGER');
 -- == 客户与公海（issue 4） ==
 
 -- == 计划、通知、提醒、消息、工作计划（issue 5） ==
+CREATE TABLE notice (
+  id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  name varchar(200) NOT NULL DEFAULT '',
+  tel varchar(50) NOT NULL DEFAULT '',
+  `TYPE` varchar(50) NOT NULL DEFAULT '',
+  Content text NULL,
+  establishdate date NULL,
+  ISSTOP int NOT NULL DEFAULT 0,
+  IsRelease int NOT NULL DEFAULT 1,
+  ReleaseDate datetime NULL,
+  isShow char(1) NOT NULL DEFAULT 'Y',
+  cmain varchar(50) NOT NULL DEFAULT '',
+  username varchar(50) NOT NULL DEFAULT '',
+  datecreated datetime NULL
+) DEFAULT CHARSET=utf8mb4;
+-- 给定 SQL 也把这张表写作 Notice（原库表名不分大小写）
+CREATE VIEW Notice AS SELECT * FROM notice;
+
+CREATE TABLE workplan (
+  id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  title varchar(200) NOT NULL DEFAULT '',
+  plandate date NULL,
+  content text NULL,
+  username varchar(50) NOT NULL DEFAULT '',
+  datecreated datetime NULL
+) DEFAULT CHARSET=utf8mb4;
 
 -- == 短信与邮件（issue 6） ==
 
