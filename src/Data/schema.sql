@@ -17,7 +17,7 @@ INSERT INTO t_u_sysparameter(`Key`,`IndexKey`,`Value`) VALUES
 CREATE TABLE common_parameter (
   tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
   paramkey varchar(50) NOT NULL DEFAULT '',
-  paramgroup varchar(50) NOT NULL DEFAULT '',
+  paramgroup varchar(200) NOT NULL DEFAULT '',
   paramcode varchar(50) NOT NULL DEFAULT '',
   paramname varchar(100) NOT NULL DEFAULT '',
   paramvalue varchar(500) NOT NULL DEFAULT '',
@@ -71,5 +71,75 @@ VALUES ('admin','admin','管理员','1','MANAGER','G001','MANAGER');
 -- == 销售、进销存、统计、打印模板（issue 8） ==
 
 -- == 设置、账户、岗位、自定义表、共享资料（issue 9） ==
+-- 左侧标签按钮：WNGroup 的 paramgroup 以“,”列出 wncode；wncode 即 MainForm.SelectTabPage 的页名（Btab.. 为自定义表）
+CREATE TABLE define_sysbutton (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  sysname varchar(100) NOT NULL DEFAULT '',
+  wncode varchar(100) NOT NULL DEFAULT '',
+  wnname varchar(100) NOT NULL DEFAULT '',
+  wnimage varchar(100) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+INSERT INTO define_sysbutton(sysname,wncode,wnname) SELECT 'temp_definename_sysparam003',c,n FROM (
+  SELECT '自定义1' c,'系统首页' n UNION ALL SELECT '自定义2','销售登记' UNION ALL SELECT '全部客户','全部客户'
+  UNION ALL SELECT '计划系统','计划系统' UNION ALL SELECT '工作计划','工作计划' UNION ALL SELECT '消息中心','消息中心'
+  UNION ALL SELECT '短信中心','短信中心' UNION ALL SELECT '邮件中心','邮件中心'
+  UNION ALL SELECT '销售流程','销售流程' UNION ALL SELECT '销售分析','销售分析' UNION ALL SELECT '客户统计','客户统计'
+  UNION ALL SELECT '销售统计','销售统计' UNION ALL SELECT '业绩统计','业绩统计'
+  UNION ALL SELECT '进销存','进销存' UNION ALL SELECT '入库单','入库单' UNION ALL SELECT '出库单','出库单'
+  UNION ALL SELECT '报价单','报价单' UNION ALL SELECT '订单','订单' UNION ALL SELECT '订单查询','订单查询'
+  UNION ALL SELECT '进货单','进货单' UNION ALL SELECT '采购','采购' UNION ALL SELECT '销售','销售'
+  UNION ALL SELECT '借出单','借出单' UNION ALL SELECT '借入单','借入单' UNION ALL SELECT '样品单','样品单'
+  UNION ALL SELECT '自定义','自定义表' UNION ALL SELECT '文章管理','文章管理' UNION ALL SELECT 'Btabsinglerel001','客户关联表'
+  UNION ALL SELECT 'temp_definename_typetable002','自定义单据' UNION ALL SELECT '共享资料','共享资料') b;
+
+-- 模块分组（工具栏自右向左按表的倒序显示，最后一行在最左，登录后先打开）；CFGroup、files 等只作模块标记
+INSERT INTO common_parameter(paramkey,paramgroup,paramcode,paramname,paramvalue) VALUES
+('param_group','files,共享资料','g09','tsbfiles','共享资料'),
+('param_group','自定义,文章管理,Btabsinglerel001,temp_definename_typetable002','g08','tsbdefine','自定义表'),
+('param_group','Btab21JXCStore,采购,销售,借出单,借入单,样品单','g07','tsbbuy','采购销售'),
+('param_group','Btab21JXCStore,进销存,入库单,出库单,报价单,订单,订单查询,进货单','g06','tsbjxc','进销存'),
+('param_group','tab0Saleflow,销售流程,销售分析,客户统计,销售统计,业绩统计','g05','tsbsale','销售管理'),
+('param_group','Btab11CallH,短信中心,Internet,邮件中心','g04','tsbsms','短信邮件'),
+('param_group','Btab20Plan,计划系统,workreport,工作计划,消息中心','g03','tsbplan','计划任务'),
+('param_group','Btab01Customer,全部客户,SeecustomerGroup,CFGroup','g02','tsbcustomer','客户管理'),
+('param_group','自定义1,自定义2','g01','tsbhome','首页');
+
+-- 共享资料的存放目录（空为程序目录下的 files）
+INSERT INTO common_parameter(paramkey,paramgroup,paramname,paramvalue,editable) VALUES ('param_file','file_path','共享目录','','1');
+
+-- 自定义表的字段（FormColumn 编辑，UCList 按 isshow、sortid 显示）
+CREATE TABLE temp_definename_column001 (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  tablename varchar(100) NOT NULL DEFAULT '',
+  fieldname varchar(100) NOT NULL DEFAULT '',
+  fieldtext varchar(100) NOT NULL DEFAULT '',
+  isshow int NOT NULL DEFAULT 1,
+  sortid int NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+
+INSERT INTO temp_definename_column001(tablename,fieldname,fieldtext,sortid) VALUES
+('temp_definename_typetable001','f1','名称',1),('temp_definename_typetable001','f2','内容',2),
+('temp_definename_typetable002','f1','单号',1),('temp_definename_typetable002','f2','说明',2),
+('temp_definename_typetable004','f1','标题',1),('temp_definename_typetable004','f2','正文',2),
+('temp_definename_singlerel001','f1','事项',1),('temp_definename_singlerel001','f2','说明',2);
+
+-- 自定义表：tid、关联客户 kh_seeid，其余为字段表中的字段
+CREATE TABLE temp_definename_typetable001 (tid int NOT NULL AUTO_INCREMENT PRIMARY KEY, kh_seeid varchar(50) NOT NULL DEFAULT '',
+  f1 varchar(500) NOT NULL DEFAULT '', f2 varchar(500) NOT NULL DEFAULT '') DEFAULT CHARSET=utf8mb4;
+CREATE TABLE temp_definename_typetable002 LIKE temp_definename_typetable001;
+CREATE TABLE temp_definename_typetable004 LIKE temp_definename_typetable001;
+CREATE TABLE temp_definename_singlerel001 LIKE temp_definename_typetable001;
+
+-- 共享资料
+CREATE TABLE fileupload (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  filename varchar(200) NOT NULL DEFAULT '',
+  filepath varchar(500) NOT NULL DEFAULT '',
+  filesize bigint NOT NULL DEFAULT 0,
+  username varchar(50) NOT NULL DEFAULT '',
+  uploadtime datetime NULL
+) DEFAULT CHARSET=utf8mb4;
+
 
 -- == 主窗体与简洁窗体（issue 10） ==

@@ -19,11 +19,29 @@ namespace GPZ.AppCommons.Common
     {
         #region 配置
         /// <summary>
-        /// 读取 App.config 的 appSettings，没有该键时返回空串
+        /// 读取 App.config 的 appSettings（每次读文件，保存后即生效），没有该键时返回空串
         /// </summary>
         public static string GetConfig(string key)
         {
-            return ConfigurationManager.AppSettings[key] ?? string.Empty;
+            KeyValueConfigurationElement item = OpenConfig().AppSettings.Settings[key];
+            return item == null ? string.Empty : item.Value;
+        }
+
+        /// <summary>
+        /// 保存 appSettings 的一个键
+        /// </summary>
+        public static void SetConfig(string key, string value)
+        {
+            Configuration config = OpenConfig();
+            config.AppSettings.Settings.Remove(key);
+            config.AppSettings.Settings.Add(key, value);
+            config.Save(ConfigurationSaveMode.Modified);
+        }
+
+        static Configuration OpenConfig()
+        {
+            return ConfigurationManager.OpenMappedExeConfiguration(
+                new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None);
         }
 
         /// <summary>
