@@ -62,6 +62,40 @@ VALUES ('admin','admin','管理员','1','MANAGER','G001','MANAGER');
 
 -- == 客户与公海（issue 4） ==
 
+-- 客户表：带说明（COMMENT）的字段在客户列表、编辑与高级搜索中显示，说明即标题
+CREATE TABLE t_service_customer (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  seeid varchar(50) NOT NULL DEFAULT '',
+  custommainname varchar(100) NOT NULL DEFAULT '' COMMENT '客户名称',
+  name varchar(50) NOT NULL DEFAULT '' COMMENT '联系人',
+  contactway varchar(50) NOT NULL DEFAULT '' COMMENT '联系方式',
+  email varchar(100) NOT NULL DEFAULT '' COMMENT '电子邮件',
+  weburl varchar(100) NOT NULL DEFAULT '' COMMENT '网址',
+  sales varchar(50) NOT NULL DEFAULT '' COMMENT '销售员',
+  customstatus varchar(50) NOT NULL DEFAULT '' COMMENT '客户状态',
+  lxtime datetime NULL COMMENT '联系时间',
+  seetime datetime NULL COMMENT '回访时间',
+  seewhere varchar(200) NOT NULL DEFAULT '' COMMENT '回访情况',
+  custommemo varchar(500) NOT NULL DEFAULT '' COMMENT '备注',
+  cf_new int NOT NULL DEFAULT 0,
+  cf_addtime datetime NULL COMMENT '添加时间',
+  KEY (seeid)
+) DEFAULT CHARSET=utf8mb4;
+
+-- 公海客户
+CREATE TABLE seecustomer (
+  code varchar(50) NOT NULL PRIMARY KEY,
+  name varchar(100) NOT NULL DEFAULT '',
+  tel varchar(50) NOT NULL DEFAULT '',
+  email varchar(100) NOT NULL DEFAULT '',
+  seesee varchar(50) NOT NULL DEFAULT '',
+  remarks varchar(500) NOT NULL DEFAULT '',
+  seeestablishdate date NULL
+) DEFAULT CHARSET=utf8mb4;
+
+-- 客户自动分配：paramvalue 为参与分配的用户名（逗号分隔），空为不分配
+INSERT INTO common_parameter(paramkey,paramgroup,paramname,paramvalue) VALUES ('cusautoassign','cusautoassign','客户自动分配','');
+
 -- == 计划、通知、提醒、消息、工作计划（issue 5） ==
 
 -- == 短信与邮件（issue 6） ==
