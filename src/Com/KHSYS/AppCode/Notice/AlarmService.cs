@@ -23,7 +23,7 @@ namespace Com.KHSYS.AppCode.Notice
         {
             return this.ExecuteDatabase(@"insert into notice(name,TYPE,tel,establishdate,Content,IsRelease,ReleaseDate,isShow,datecreated)
                 select concat('联系客户 ',c.name,' {tel}'),'系统消息',c.contactway,curdate(),concat('今天需联系客户 ',c.name),1,now(),'Y',now()
-                from cf c where c.lxtime>=curdate() and c.lxtime<date_add(curdate(),interval 1 day)
+                from t_service_customer c where c.lxtime>=curdate() and c.lxtime<date_add(curdate(),interval 1 day)
                 and not exists(select 1 from notice n where n.TYPE='系统消息' and n.tel=c.contactway and n.establishdate=curdate())");
         }
 

@@ -58,7 +58,7 @@ namespace Com.KHSYS.AppCode.Notice
         public DataTable GetNotice_TodaySee(string condition, string userName, string date, string extra)
         {
             return this.SearchList(@"select cf.*,name as xm,lxtime as lxr,contactway as lx,seeid as cf_seeid,custommainname as khname
-                from cf where lxtime>=@p0 and lxtime<date_add(@p0,interval 1 day) " + condition, date);
+                from t_service_customer cf where lxtime>=@p0 and lxtime<date_add(@p0,interval 1 day) " + condition, date);
         }
         #endregion
 
