@@ -65,6 +65,41 @@ VALUES ('admin','admin','管理员','1','MANAGER','G001','MANAGER');
 -- == 计划、通知、提醒、消息、工作计划（issue 5） ==
 
 -- == 短信与邮件（issue 6） ==
+INSERT INTO t_u_sysparameter(`Key`,`IndexKey`,`Value`) VALUES ('SmsServiceUrl','sms','http://127.0.0.1:18006/sms');
+
+CREATE TABLE sms_send (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  mobile varchar(50) NOT NULL DEFAULT '',
+  content varchar(1000) NOT NULL DEFAULT '',
+  state varchar(20) NOT NULL DEFAULT '',
+  username varchar(50) NOT NULL DEFAULT '',
+  sendtime datetime NULL
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE sms_template (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  title varchar(100) NOT NULL DEFAULT '',
+  content varchar(1000) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE email_send (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  toaddress varchar(1000) NOT NULL DEFAULT '',
+  subject varchar(200) NOT NULL DEFAULT '',
+  content text NULL,
+  state varchar(20) NOT NULL DEFAULT '',
+  username varchar(50) NOT NULL DEFAULT '',
+  sendtime datetime NULL
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE email_setting (
+  tid int NOT NULL PRIMARY KEY,
+  smtpserver varchar(100) NOT NULL DEFAULT '',
+  smtpport int NOT NULL DEFAULT 25,
+  account varchar(100) NOT NULL DEFAULT '',
+  password varchar(100) NOT NULL DEFAULT '',
+  enablessl int NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
 
 -- == 电话录音（issue 7） ==
 
