@@ -16,7 +16,7 @@ namespace RaldeRa.Tests
         public void Start_loads_parameters_and_settings_then_connects_or_refuses()
         {
             Db.Use();
-            Db.Exec("replace into t_u_sysparameter(`Key`,`IndexKey`,`Value`) values('SmsServiceUrl','sms','http://127.0.0.1:9/sms')");
+            Db.Exec("update t_u_sysparameter set `Value`='http://127.0.0.1:9/sms' where `Key`='SmsServiceUrl'");
             DBSetupService service = new DBSetupService();
             service.GetPrivilegeParam();
             Assert.Equal("http://127.0.0.1:9/sms", FunctionParam.SmsServiceUrl);

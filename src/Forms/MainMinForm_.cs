@@ -78,7 +78,7 @@ namespace RaldeRa.Forms
                     // characters.
                     if (sList.Length > AutoHideMargin)
                     {
-                        sList = sList.Replace("undefined", "").Replace(";;", "");
+                        sList = sList.Replace("undefined", "").Replace(";;", ";");
                         FormSms frmSms = new FormSms();
                         frmSms.regflag = 1;
                         frmSms.sMobileList = (";" + sList).Replace(";;", "");
@@ -146,7 +146,7 @@ namespace RaldeRa.Forms
                 {
                     if (sList.Length > AutoHideMargin)
                     {
-                        sList = sList.Replace("undefined", "").Replace(";;", "");
+                        sList = sList.Replace("undefined", "").Replace(";;", ";");
                         FormEmail frmEmail = new FormEmail();
                         frmEmail.regflag = 1;
                         frmEmail.sSendObject = (";" + sList).Replace(";;", "").Replace(";", ";");
