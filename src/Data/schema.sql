@@ -69,6 +69,51 @@ VALUES ('admin','admin','管理员','1','MANAGER','G001','MANAGER');
 -- == 电话录音（issue 7） ==
 
 -- == 销售、进销存、统计、打印模板（issue 8） ==
+CREATE TABLE salerecord (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  seeid varchar(50) NOT NULL DEFAULT '',
+  custname varchar(100) NOT NULL DEFAULT '',
+  saletitle varchar(200) NOT NULL DEFAULT '',
+  stage varchar(20) NOT NULL DEFAULT '',
+  amount decimal(14,2) NOT NULL DEFAULT 0,
+  received decimal(14,2) NOT NULL DEFAULT 0,
+  LoanMan varchar(50) NOT NULL DEFAULT '',
+  enddate date NULL,
+  remark varchar(500) NOT NULL DEFAULT '',
+  credate datetime NOT NULL DEFAULT CURRENT_TIMESTAMP
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE jxc_bill (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  billtype varchar(20) NOT NULL DEFAULT '',
+  billno varchar(30) NOT NULL DEFAULT '',
+  billdate date NOT NULL,
+  partner varchar(100) NOT NULL DEFAULT '',
+  store varchar(50) NOT NULL DEFAULT '',
+  goods varchar(100) NOT NULL DEFAULT '',
+  unit varchar(20) NOT NULL DEFAULT '',
+  qty decimal(14,2) NOT NULL DEFAULT 0,
+  price decimal(14,2) NOT NULL DEFAULT 0,
+  amount decimal(14,2) NOT NULL DEFAULT 0,
+  direction int NOT NULL DEFAULT 0,
+  handler varchar(50) NOT NULL DEFAULT '',
+  remark varchar(500) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE jxc_option (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  optiontype varchar(20) NOT NULL DEFAULT '',
+  optionname varchar(100) NOT NULL DEFAULT '',
+  UNIQUE KEY (optiontype, optionname)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE printtemplete (
+  receipt varchar(50) NOT NULL PRIMARY KEY,
+  title varchar(100) NOT NULL DEFAULT '',
+  header varchar(500) NOT NULL DEFAULT '',
+  footer varchar(500) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
 
 -- == 设置、账户、岗位、自定义表、共享资料（issue 9） ==
 

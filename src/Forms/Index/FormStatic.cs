@@ -7,7 +7,7 @@ namespace RaldeRa.Forms.Index
     public class FormStatic : Form
     {
         private System.Windows.Forms.Panel panel1;
-        public string uctype = "KHSale";
+        public string uctype = "FS";
         private System.ComponentModel.IContainer components = null;
 
         public FormStatic()
@@ -17,15 +17,15 @@ namespace RaldeRa.Forms.Index
 
         private void FormStatic_Load(object sender, EventArgs e)
         {
-            // uctype defaults to "KHSale", so the sales statistics control loads unless a caller
-            // sets "KH" before the form shows. Any other value leaves the panel empty.
-            if (uctype.Equals("KH"))
+            // uctype defaults to "FS", so the sales analysis control loads unless a caller
+            // sets "AD3" before the form shows. Any other value leaves the panel empty.
+            if (uctype.Equals("AD3"))
             {
                 UCStatKH ucnew = new UCStatKH();
                 ucnew.Dock = DockStyle.Fill;
                 this.panel1.Controls.Add(ucnew);
             }
-            else if (uctype.Equals("KHSale"))
+            else if (uctype.Equals("FS"))
             {
                 UCStatSale ucnew = new UCStatSale();
                 ucnew.Dock = DockStyle.Fill;
