@@ -151,6 +151,50 @@ CREATE TABLE workplan (
 -- == 短信与邮件（issue 6） ==
 
 -- == 电话录音（issue 7） ==
+-- 通话记录（电话录音窗体写入；datasys 为 PD 来电、RD 其他）
+CREATE TABLE tel_record (
+  tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  mainkey varchar(50) NOT NULL DEFAULT '',
+  regdate varchar(20) NOT NULL DEFAULT '',
+  memberid varchar(50) NOT NULL DEFAULT '',
+  username varchar(50) NOT NULL DEFAULT '',
+  datasys varchar(10) NOT NULL DEFAULT '',
+  usergroup varchar(50) NOT NULL DEFAULT '',
+  cf01 varchar(50) NOT NULL DEFAULT '' COMMENT '电话号码',
+  cf02 varchar(20) NOT NULL DEFAULT '' COMMENT '挂机时间',
+  cf03 varchar(10) NOT NULL DEFAULT '' COMMENT '线路',
+  cf04 varchar(20) NOT NULL DEFAULT '' COMMENT '接通时间',
+  cf05 varchar(20) NOT NULL DEFAULT '' COMMENT '通话时长（秒）',
+  cf06 varchar(200) NOT NULL DEFAULT '' COMMENT '录音文件',
+  cf07 varchar(20) NOT NULL DEFAULT '' COMMENT '来电时间',
+  cf08 varchar(10) NOT NULL DEFAULT '' COMMENT '标志',
+  cf09 varchar(50) NOT NULL DEFAULT '' COMMENT '归属地',
+  cf10 varchar(20) NOT NULL DEFAULT '' COMMENT '是否有效',
+  cf11 varchar(500) NOT NULL DEFAULT '' COMMENT '通话结果',
+  cf12 varchar(100) NOT NULL DEFAULT '' COMMENT '客户名称'
+) DEFAULT CHARSET=utf8mb4;
+
+-- 号码归属地：固话按区号，手机按号段（取最长相符前缀）
+CREATE TABLE mobilearea (
+  prefix varchar(20) NOT NULL PRIMARY KEY,
+  area varchar(50) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+INSERT INTO mobilearea(prefix,area) VALUES
+('010','北京'),('021','上海'),('022','天津'),('023','重庆'),('020','广东广州'),('0755','广东深圳'),('025','江苏南京'),
+('0571','浙江杭州'),('027','湖北武汉'),('028','四川成都'),('029','陕西西安'),('024','辽宁沈阳'),('0731','湖南长沙'),
+('0531','山东济南'),('0371','河南郑州'),('0311','河北石家庄'),('0351','山西太原'),('0471','内蒙古呼和浩特'),('0431','吉林长春'),
+('0451','黑龙江哈尔滨'),('0551','安徽合肥'),('0591','福建福州'),('0791','江西南昌'),('0771','广西南宁'),('0898','海南海口'),
+('0851','贵州贵阳'),('0871','云南昆明'),('0891','西藏拉萨'),('0931','甘肃兰州'),('0971','青海西宁'),('0951','宁夏银川'),('0991','新疆乌鲁木齐'),
+('134','中国移动'),('135','中国移动'),('136','中国移动'),('137','中国移动'),('138','中国移动'),('139','中国移动'),('147','中国移动'),
+('150','中国移动'),('151','中国移动'),('152','中国移动'),('157','中国移动'),('158','中国移动'),('159','中国移动'),('178','中国移动'),
+('182','中国移动'),('183','中国移动'),('184','中国移动'),('187','中国移动'),('188','中国移动'),('198','中国移动'),
+('130','中国联通'),('131','中国联通'),('132','中国联通'),('155','中国联通'),('156','中国联通'),('166','中国联通'),('176','中国联通'),
+('185','中国联通'),('186','中国联通'),('133','中国电信'),('153','中国电信'),('173','中国电信'),('177','中国电信'),('180','中国电信'),
+('181','中国电信'),('189','中国电信'),('199','中国电信');
+
+-- 电话录音模块：分组编码为 BTEMP_DEFINE_TRECORD001 时主窗体打开录音窗体，工具栏加“外显电话”
+INSERT INTO common_parameter(paramkey,paramgroup,paramcode,paramname,paramvalue) VALUES ('param_group','BTEMP_DEFINE_TRECORD001','g10','tsbtel','电话录音');
 
 -- == 销售、进销存、统计、打印模板（issue 8） ==
 

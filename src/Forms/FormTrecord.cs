@@ -654,9 +654,8 @@ namespace RaldeRa.Forms
         public static String FromASCIIByteArray(Byte[] characters)
         {
             ASCIIEncoding encoding = new ASCIIEncoding();
-            // Decodes the whole array; bytes after the text are not trimmed here, only "!" is
-            // removed by the callers.
-            String constructedString = encoding.GetString(characters);
+            // The NUL bytes after the text are trimmed; "!" is removed by the callers.
+            String constructedString = encoding.GetString(characters).TrimEnd('\0');
             return (constructedString);
         }
 
