@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Data;
 using System.Linq;
@@ -151,11 +152,8 @@ namespace RaldeRa.Tests
                 Ui.Field<TextBox>(f, "txtPassword").Text = "admin";
                 Ui.Click(f, "btnLogin_Click");
             };
-            using (FormLogin form = new FormLogin())
-            {
-                form.Show();
-                login(form);
-            }
+            List<string> shown;
+            Assert.True(Ui.Login("admin", "admin", out shown));
             string mine = FunctionParam.userCode;
             new Com.KHSYS.AppCode.Login.LoginService().UpdateUserCode("admin", "other-client");
             // MainForm's watcher compares the stored usercode with this client's.

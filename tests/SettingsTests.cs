@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Data;
 using System.IO;
@@ -20,15 +21,8 @@ namespace RaldeRa.Tests
     {
         static bool Login(string name, string pass)
         {
-            Db.Use();
-            using (FormLogin form = new FormLogin())
-            {
-                form.Show();
-                Ui.Field<TextBox>(form, "txtUserName").Text = name;
-                Ui.Field<TextBox>(form, "txtPassword").Text = pass;
-                Ui.Modals(() => Ui.Click(form, "btnLogin_Click"));
-                return form.DialogResult == DialogResult.OK;
-            }
+            List<string> shown;
+            return Ui.Login(name, pass, out shown);
         }
 
         /// <summary>Clicks a handler that a base class declares.</summary>

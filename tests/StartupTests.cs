@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using GPZ.AppCommons;
@@ -62,19 +63,13 @@ namespace RaldeRa.Tests
         [Fact]
         public void Login_checks_name_and_password_and_fills_the_user()
         {
-            Db.Use();
-            using (FormLogin form = new FormLogin())
-            {
-                form.Show();
-                TextBox name = Ui.Field<TextBox>(form, "txtUserName"), pass = Ui.Field<TextBox>(form, "txtPassword");
-                Assert.Contains("请输入用户名和密码", Ui.Modals(() => Ui.Click(form, "btnLogin_Click")).Single());
-                name.Text = "admin";
-                pass.Text = "wrong";
-                Assert.Contains("用户名或密码错误", Ui.Modals(() => Ui.Click(form, "btnLogin_Click")).Single());
-                pass.Text = "admin";
-                Assert.Empty(Ui.Modals(() => Ui.Click(form, "btnLogin_Click")));
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
+            List<string> shown;
+            Assert.False(Ui.Login("", "", out shown));
+            Assert.Contains("请输入用户名和密码", shown.Single());
+            Assert.False(Ui.Login("admin", "wrong", out shown));
+            Assert.Contains("用户名或密码错误", shown.Single());
+            Assert.True(Ui.Login("admin", "admin", out shown));
+            Assert.Empty(shown);
             Assert.Equal("MANAGER", FunctionParam.userEntity.UserRole);
             Assert.Equal("管理员", FunctionParam.userEntity.UserRoleText);
             Assert.Equal("总部", FunctionParam.userEntity.UserGroupText);

@@ -95,6 +95,32 @@ namespace RaldeRa.Tests
             return seen;
         }
 
+        /// <summary>
+        /// Logs in through FormLogin shown as a dialog (as 重新登录 opens it); shown gets the
+        /// messages it gave.
+        /// </summary>
+        public static bool Login(string name, string pass, out List<string> shown)
+        {
+            Db.Use();
+            bool ok = false;
+            using (RaldeRa.Forms.User.FormLogin form = new RaldeRa.Forms.User.FormLogin())
+            {
+                // The click runs after the timer's tick returns, so its message boxes are answered too.
+                shown = Modals(() => ok = form.ShowDialog() == DialogResult.OK, DialogResult.OK, f => f.BeginInvoke(new Action(() =>
+                {
+                    Field<TextBox>(f, "txtUserName").Text = name;
+                    Field<TextBox>(f, "txtPassword").Text = pass;
+                    Click(f, "btnLogin_Click");
+                    if (f.DialogResult != DialogResult.OK)
+                    {
+                        f.Close();
+                    }
+                })));
+            }
+            shown.RemoveAt(0);
+            return ok;
+        }
+
         /// <summary>Calls a (private) handler or method of the form by name.</summary>
         public static object Call(object target, string method, params object[] args)
         {

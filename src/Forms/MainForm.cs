@@ -740,7 +740,7 @@ namespace RaldeRa.Forms
                         // count through ref. The first accepted tag fills glassMain001, the second
                         // fills glassMain002, and so on. Every button gets the whole strTags list
                         // as its ImageKey, which SelectTabPage later receives as grouptables.
-                        AddGlassButton(count, strText, strTag, strTags, ref count, new EventHandler(GlassTab_Click));
+                        AddGlassButton(count, strText, strText, strTags, ref count, new EventHandler(GlassTab_Click));
                     }
                     else
                     {

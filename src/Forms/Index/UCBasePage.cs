@@ -125,7 +125,7 @@ namespace RaldeRa.Forms.Index
                       rth.Dispose ();
                       return;
                   }
-             if (aa.Equals("rr15"))
+             if (aa.Equals("rr015"))
              {
                  FormStatic rth = new FormStatic();
                  rth.uctype = "FS";

@@ -5,6 +5,7 @@ using BaseWinFrom;
 using Com.KHSYS.AppCode.Login;
 using GPZ.AppCommons;
 using RaldeRa.AppCode.User;
+using RaldeRa.Forms;
 
 namespace RaldeRa.Forms.User
 {
@@ -58,7 +59,16 @@ namespace RaldeRa.Forms.User
             FunctionParam.Memberid = user.Memberid;
             FunctionParam.userCode = Guid.NewGuid().ToString("N");
             service.UpdateUserCode(user.UserName, FunctionParam.userCode);
-            this.DialogResult = DialogResult.OK;
+            // 重新登录时（以对话框打开）只返回；启动时打开主窗体，关闭主窗体即退出程序
+            if (this.Modal)
+            {
+                this.DialogResult = DialogResult.OK;
+            }
+            else
+            {
+                this.Hide();
+                new MainForm().Show();
+            }
         }
 
         void btnCancel_Click(object sender, EventArgs e)
