@@ -52,14 +52,17 @@ namespace Com.KHSYS.AppCode.Customer
         #region 列表与统计
         /// <summary>
         /// 客户列表。fields 为字段列表（含逗号）时取这些字段并加 cf_seeid；
-        /// 否则取全部字段，并加简洁窗体读取的别名
+        /// "-1" 时取简洁窗体今日、新增列表的列；否则取全部字段，并加简洁窗体读取的别名
         /// </summary>
         public DataTable GetCFList(string fields, string condition)
         {
             cfcondtion = condition;
             string select = fields.Contains(",") ? fields + ",cf.seeid as cf_seeid"
+                : fields.Equals("-1") ? "cf.tid,cf.seeid as id,cf.custommemo as noticecontent,cf.tid as dtgNotice_col_cf_ids,cf.custommainname as dtgNotice_col_cname,"
+                + "cf.contactway as dtgNotice_col_phone,cf.contactway as dtgNotice_col_mobile,cf.sales as dtgNotice_col_star,cf.customstatus as dtgNotice_col_cf_orgname,cf.name as dtgNotice_col_cf_role"
                 : "cf.*,cf.custommainname as ed_cf_tname,cf.tid as cf_tid,cf.seeid as ed_cf_seeid,cf.weburl as listweburl,"
-                + "cf.contactway as cf_tel_phone_number,cf.tid as cf_ids,cf.seeid as cf_seeids,cf.email as cf_email";
+                + "cf.contactway as cf_tel_phone_number,cf.tid as cf_ids,cf.seeid as cf_seeids,cf.email as cf_email,"
+                + "cf.custommainname as custom,cf.contactway as tel,cf.weburl as url,cf.tid as cftid,cf.seeid as cfseeid";
             string sql = "select " + select + " from t_service_customer cf" + Where(condition) + " order by cf.tid desc";
             if (pageflag == 1)
             {
