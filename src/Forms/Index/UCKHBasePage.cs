@@ -488,7 +488,7 @@ namespace RaldeRa.Forms.Index
                     // order. For example, rows A, B, C give "A" reversed into "C,B,A".
                     for (int i = dtTabsItems.Rows.Count - 1; i >= 0; i--)
                     {
-                        string tabTitle = dtTabsItems.Rows[i]["modelname"].ToString();
+                        string tabTitle = dtTabsItems.Rows[i]["paramgroup"].ToString();
                         if (sb.Length > 0)
                         {
                             sb.Append(","+tabTitle);
