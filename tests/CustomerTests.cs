@@ -111,6 +111,9 @@ namespace RaldeRa.Tests
                 Assert.Equal("FormSeeCustomer|新增公海客户|", shown.Single());
                 DataGridView grid = Ui.Field<DataGridView>(page, "dgvSee");
                 Assert.Equal(name, grid.Rows[0].Cells["name"].Value);
+                // 打开一条再取消后，快捷栏的公海客户窗口仍为新增
+                Assert.Contains("FormSeeCustomer|公海客户：", Ui.Modals(() => Ui.Call(page, "dgvSee_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0)), DialogResult.Cancel).Single());
+                Assert.Equal("", CFService.cf_seeid);
             }
             string code = Db.Scalar("select code from seecustomer where name=@p0", name);
             CFService.cf_seeid = code;

@@ -44,6 +44,8 @@ namespace Com.KHSYS.Forms.SeeCustomer
         {
             CFService.cf_seeid = code;
             FormSeeCustomer frmSee = new FormSeeCustomer();
+            // 复位：快捷栏的“公海客户”不设编号，应为新增
+            CFService.cf_seeid = string.Empty;
             if (frmSee.ShowDialog() == DialogResult.OK)
             {
                 LoadData(null, EventArgs.Empty);
