@@ -32,9 +32,13 @@ namespace RaldeRa.Forms.notice
             }
         }
 
+        /// <summary>
+        /// 退出系统：本窗口由后台检查线程在模态中弹出，Mono 下 Application.Exit 只结束这一层消息循环，故再结束进程
+        /// </summary>
         void btnExit_Click(object sender, EventArgs e)
         {
             Application.Exit();
+            Environment.Exit(0);
         }
         #endregion
 
