@@ -41,6 +41,8 @@ namespace RaldeRa.Tests
                 Assert.Equal(2, grid.Rows.Count);
                 DataGridView today = Ui.Field<DataGridView>(form, "TodayGrid");
                 Assert.True(today.Rows.Count >= 3);
+                // The star column of today's grid keeps its image: painting it does not throw.
+                today.DrawToBitmap(new System.Drawing.Bitmap(today.Width, today.Height), today.ClientRectangle);
                 Ui.Call(form, "OnCustomerGridCellClick", today, new DataGridViewCellEventArgs(0, 0));
                 Assert.Equal(Db.Scalar("select max(tid) from t_service_customer"), Com.KHSYS.AppCode.Customer.CFService.cf_tid);
 

@@ -299,9 +299,12 @@ namespace RaldeRa.Forms
                     string cf_orgid = (dgS.Rows[iRowIndex].Cells["dtgNotice_col_cf_orgname"]).Value.ToString();
                     string qq = (dgS.Rows[iRowIndex].Cells["dtgNotice_col_star"]).Value.ToString();
                     // Empty parts add no separator. Role "A", org "B" and an empty star value give
-                    // "A B".
-                    dgS.Rows[iRowIndex].Cells["dtgNotice_col_level"].Value =
-                          String.Format("{0}{1}{2}", cf_zcyear, cf_orgid.Length > 0 ? " " + cf_orgid : cf_orgid, qq.Length > 0 ? " " + qq : qq);
+                    // "A B". The "new" view's level column holds the star image, not text.
+                    if (!(dgS.Columns["dtgNotice_col_level"] is DataGridViewImageColumn))
+                    {
+                        dgS.Rows[iRowIndex].Cells["dtgNotice_col_level"].Value =
+                              String.Format("{0}{1}{2}", cf_zcyear, cf_orgid.Length > 0 ? " " + cf_orgid : cf_orgid, qq.Length > 0 ? " " + qq : qq);
+                    }
                     // An empty org replaces the first icon, and an empty star value replaces the
                     // second.
                     if (cf_orgid.Length <= 0)
