@@ -87,6 +87,7 @@ namespace RaldeRa.Tests
                 dt.Rows.Add("sale", "重复");
                 Assert.Contains("不能重复", Ui.Modals(() => Ui.Click(form, "btnSave_Click")).Single());
                 dt.Rows[dt.Rows.Count - 1].Delete();
+                dt.Rows.Add("", "");
                 Assert.Contains("保存成功", Ui.Modals(() => Ui.Click(form, "btnSave_Click")).Single());
             }
             using (FormGroup form = Open(new FormGroup()))
@@ -133,11 +134,12 @@ namespace RaldeRa.Tests
             using (var form = Open(new Com.KHSYS.Forms.SysParam.FormAddPart { act = "2" }))
             {
                 DataTable dt = (DataTable)Ui.Field<DataGridView>(form, "dgvGroups").DataSource;
+                Assert.Equal(true, Ui.Field<DataGridView>(form, "dgvGroups").Rows[0].Cells["isflag"].FormattedValue);
                 DataRow files = dt.Select().Single(r => r["paramgroup"].ToString().StartsWith("files,"));
                 files["paramvalue"] = "";
                 Assert.Contains("请输入菜单名称", Ui.Modals(() => Ui.Click(form, "btnSave_Click")).Single());
                 files["paramvalue"] = "资料";
-                dt.Select().Single(r => r["paramvalue"].ToString() == "自定义表")["flag"] = 0;
+                dt.Select().Single(r => r["paramvalue"].ToString() == "自定义表")["isflag"] = false;
                 Assert.Contains("保存成功", Ui.Modals(() => Ui.Click(form, "btnSave_Click")).Single());
             }
             ToolStrip strip = new ToolStrip();
@@ -247,7 +249,7 @@ namespace RaldeRa.Tests
                 dt.Select("fieldname='f1'").Single()["fieldtext"] = "";
                 Assert.Contains("显示名称不能为空", Ui.Modals(() => Ui.Click(form, "btnOK_Click")).Single());
                 dt.Select("fieldname='f1'").Single()["fieldtext"] = "题目";
-                dt.Select("fieldname='f2'").Single()["isshow"] = 0;
+                dt.Select("fieldname='f2'").Single()["show"] = false;
                 Ui.Click(form, "btnOK_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
@@ -289,6 +291,7 @@ namespace RaldeRa.Tests
             Assert.Equal("i9 资料.txt", row["filename"]);
             Assert.StartsWith(folder, row["filepath"].ToString());
             Assert.Equal("共享内容", File.ReadAllText(row["filepath"].ToString()));
+            Ui.Modals(() => Ui.Click(uc, "btnOpen_Click"));
             host.Close();
         }
     }

@@ -61,7 +61,8 @@ namespace Com.KHSYS.Forms.Params
         {
             dgvList.EndEdit();
             this.BindingContext[dtList].EndCurrentEdit();
-            DataRow[] rows = dtList.Select();
+            // 空行（Mono 的表格点到新行即留下的行）不算
+            DataRow[] rows = dtList.Select().Where(r => columns.Any(c => r[c].ToString().Trim().Length > 0)).ToArray();
             if (rows.Any(r => r[columns[0]].ToString().Trim().Length <= 0 || r[columns[1]].ToString().Trim().Length <= 0))
             {
                 MessageBox.Show(string.Format("请输入{0}和{1}。", headers[0], headers[1]), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -29,13 +29,17 @@ namespace Com.KHSYS.Forms.SysParam
         void FormAddPart_Load(object sender, EventArgs e)
         {
             WinControl.SetDataGridViewStyle_nosort(dgvGroups);
-            WinControl.AddCheckBoxColumn("flag", dgvGroups, "显示", "flag", 50, true, false);
+            WinControl.AddCheckBoxColumn("isflag", dgvGroups, "显示", "isflag", 50, true, false);
             WinControl.AddTextBoxColumn("paramvalue", dgvGroups, "名称", "paramvalue", 120, true);
             WinControl.AddTextBoxColumn("paramgroup", dgvGroups, "模块", "paramgroup", 260, true);
             dgvGroups.Columns["paramvalue"].ReadOnly = false;
-            ((DataGridViewCheckBoxColumn)dgvGroups.Columns["flag"]).TrueValue = 1;
-            ((DataGridViewCheckBoxColumn)dgvGroups.Columns["flag"]).FalseValue = 0;
             dtGroups = new BusinessRule().SearchList("select tid,flag,paramvalue,paramgroup from common_parameter where paramkey='param_group' and editable='0' order by tid desc");
+            // 复选框列绑 bool 列（Mono 的复选框列不认 TrueValue，0/1 列总显示为不选）
+            dtGroups.Columns.Add("isflag", typeof(bool));
+            foreach (DataRow row in dtGroups.Rows)
+            {
+                row["isflag"] = row["flag"].ToString().Equals("1");
+            }
             dgvGroups.DataSource = dtGroups;
         }
 
@@ -52,7 +56,7 @@ namespace Com.KHSYS.Forms.SysParam
             foreach (DataRow row in dtGroups.Rows)
             {
                 rule.ExecuteDatabase("update common_parameter set flag=@p1,paramvalue=@p2,modifytime=now() where tid=@p0",
-                    row["tid"], row["flag"], row["paramvalue"].ToString().Trim());
+                    row["tid"], (bool)row["isflag"] ? 1 : 0, row["paramvalue"].ToString().Trim());
             }
             MessageBox.Show("保存成功，重新登录后生效。", "菜单设置", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             this.DialogResult = DialogResult.OK;

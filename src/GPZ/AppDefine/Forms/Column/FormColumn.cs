@@ -27,11 +27,9 @@ namespace GPZ.AppDefine.Forms.Column
             WinControl.SetDataGridViewStyle_nosort(dgvFields);
             WinControl.AddTextBoxColumn("fieldname", dgvFields, "字段", "fieldname", 80, true);
             WinControl.AddTextBoxColumn("fieldtext", dgvFields, "显示名称", "fieldtext", 160, true);
-            WinControl.AddCheckBoxColumn("isshow", dgvFields, "显示", "isshow", 50, true, false);
+            WinControl.AddCheckBoxColumn("show", dgvFields, "显示", "show", 50, true, false);
             WinControl.AddTextBoxColumn("sortid", dgvFields, "顺序", "sortid", 60, true);
             dgvFields.Columns["fieldtext"].ReadOnly = dgvFields.Columns["sortid"].ReadOnly = false;
-            ((DataGridViewCheckBoxColumn)dgvFields.Columns["isshow"]).TrueValue = 1;
-            ((DataGridViewCheckBoxColumn)dgvFields.Columns["isshow"]).FalseValue = 0;
 
             DataTable dt = new DefineService().GetTables();
             foreach (DataRow row in dt == null ? new DataRow[0] : dt.Select())
@@ -48,6 +46,12 @@ namespace GPZ.AppDefine.Forms.Column
         void cboTable_SelectedIndexChanged(object sender, EventArgs e)
         {
             dtFields = new DefineService().GetFields(cboTable.Text);
+            // 复选框列绑 bool 列（Mono 的复选框列不认 TrueValue，0/1 列总显示为不选）
+            dtFields.Columns.Add("show", typeof(bool));
+            foreach (DataRow row in dtFields.Rows)
+            {
+                row["show"] = row["isshow"].ToString().Equals("1");
+            }
             dgvFields.DataSource = dtFields;
         }
 
@@ -84,7 +88,7 @@ namespace GPZ.AppDefine.Forms.Column
             {
                 int sortid;
                 int.TryParse(row["sortid"].ToString(), out sortid);
-                service.SaveField(row["tid"], row["fieldtext"].ToString().Trim(), row["isshow"].ToString().Equals("1"), sortid);
+                service.SaveField(row["tid"], row["fieldtext"].ToString().Trim(), (bool)row["show"], sortid);
             }
             this.DialogResult = DialogResult.OK;
         }
