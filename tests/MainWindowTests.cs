@@ -95,6 +95,16 @@ namespace RaldeRa.Tests
         }
 
         [Fact]
+        public void Status_bar_notice_without_its_file_says_so_and_the_program_goes_on()
+        {
+            WithMainForm(form =>
+            {
+                List<string> shown = Ui.Modals(() => Ui.Call(form, "SChangeMsgNotice", form, EventArgs.Empty));
+                Assert.Contains("notice.txt", shown.Single());
+            });
+        }
+
+        [Fact]
         public void Closing_by_the_user_asks_and_No_keeps_the_window()
         {
             WithMainForm(form =>

@@ -87,6 +87,7 @@ namespace RaldeRa.Tests
                 dt.Rows.Add("sale", "重复");
                 Assert.Contains("不能重复", Ui.Modals(() => Ui.Click(form, "btnSave_Click")).Single());
                 dt.Rows[dt.Rows.Count - 1].Delete();
+                dt.Rows.Add("", "");
                 Assert.Contains("保存成功", Ui.Modals(() => Ui.Click(form, "btnSave_Click")).Single());
             }
             using (FormGroup form = Open(new FormGroup()))

@@ -75,9 +75,19 @@ namespace GPZ.AppCommons.Common
             Process.Start(url);
         }
 
+        /// <summary>
+        /// 打不开（如文件不存在）时提示原因，程序继续运行
+        /// </summary>
         public static void openFile(string path)
         {
-            Process.Start(path);
+            try
+            {
+                Process.Start(path);
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message + "\r\n" + path, FunctionParam.SoftName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+            }
         }
         #endregion
 

@@ -61,6 +61,11 @@ namespace Com.KHSYS.Forms.Params
         {
             dgvList.EndEdit();
             this.BindingContext[dtList].EndCurrentEdit();
+            // 未填写的表格新行不算数据
+            foreach (DataRow r in dtList.Select().Where(r => columns.All(c => r[c].ToString().Trim().Length <= 0)))
+            {
+                r.Delete();
+            }
             DataRow[] rows = dtList.Select();
             if (rows.Any(r => r[columns[0]].ToString().Trim().Length <= 0 || r[columns[1]].ToString().Trim().Length <= 0))
             {
