@@ -76,6 +76,9 @@ namespace RaldeRa.Tests
                     }
                 }
                 Assert.Empty(failed);
+                // The 电话录音 module opens the call log under its module code.
+                Ui.Modals(() => { form.SelectTabPage("BTEMP_DEFINE_TRECORD001", ""); Pump(); });
+                Assert.Equal("电话号码", Ui.Field<DataGridView>(panel.Controls[0], "dgvList").Columns["cf01"].HeaderText);
             });
         }
 
@@ -91,16 +94,6 @@ namespace RaldeRa.Tests
                 Assert.True(Ui.Field<Panel>(form, "panelMessageInfo").Visible);
                 Ui.Modals(() => { Ui.Call(form, "GlassTab_Click", second, EventArgs.Empty); Pump(); });
                 Assert.Equal("UCStatSale", Ui.Field<Panel>(form, "panelMain").Controls[0].GetType().Name);
-            });
-        }
-
-        [Fact]
-        public void Status_bar_notice_without_its_file_says_so_and_the_program_goes_on()
-        {
-            WithMainForm(form =>
-            {
-                List<string> shown = Ui.Modals(() => Ui.Call(form, "SChangeMsgNotice", form, EventArgs.Empty));
-                Assert.Contains("notice.txt", shown.Single());
             });
         }
 

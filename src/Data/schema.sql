@@ -351,3 +351,7 @@ CREATE TABLE fileupload (
 
 
 -- == 主窗体与简洁窗体（issue 10） ==
+-- 电话录音模块页：MainForm 把 BTEMP_DEFINE_TRECORD001 打开为同名自定义表，即通话记录
+CREATE VIEW btemp_define_trecord001 AS SELECT * FROM tel_record;
+INSERT INTO temp_definename_column001(tablename,fieldname,fieldtext,sortid) SELECT 'btemp_define_trecord001',COLUMN_NAME,COLUMN_COMMENT,ORDINAL_POSITION
+FROM information_schema.COLUMNS WHERE TABLE_SCHEMA=DATABASE() AND TABLE_NAME='tel_record' AND COLUMN_NAME LIKE 'cf%';

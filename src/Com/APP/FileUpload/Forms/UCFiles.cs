@@ -73,15 +73,7 @@ namespace Com.APP.FileUpload.Forms
                 MessageBox.Show("文件不存在：" + path, "共享资料", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            try
-            {
-                QCommon.openFile(path);
-            }
-            catch (System.ComponentModel.Win32Exception ex)
-            {
-                // 没有能打开此类文件的程序（Mono 下文档不能直接启动）
-                MessageBox.Show("无法打开文件：" + path + "\n" + ex.Message, "共享资料", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            }
+            QCommon.openFile(path);
         }
 
         void dgvFiles_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
