@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using GPZ.TService.AppCode.Rule;
@@ -134,6 +135,18 @@ namespace GPZ.AppCommons.Common
             DataGridViewCheckBoxColumn col = new DataGridViewCheckBoxColumn();
             AddColumn(col, name, dgv, header, dataProperty, width, visible, frozen);
             col.ReadOnly = false;
+        }
+
+        /// <summary>
+        /// 为 0/1 列 source 加 bool 列 name，供勾选列绑定（Mono 的勾选列不认 TrueValue，0/1 列总显示为不选）
+        /// </summary>
+        public static void AddBoolColumn(DataTable dt, string name, string source)
+        {
+            dt.Columns.Add(name, typeof(bool));
+            foreach (DataRow row in dt.Rows)
+            {
+                row[name] = row[source].ToString().Equals("1");
+            }
         }
 
         /// <summary>

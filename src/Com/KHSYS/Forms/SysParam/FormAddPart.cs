@@ -34,12 +34,7 @@ namespace Com.KHSYS.Forms.SysParam
             WinControl.AddTextBoxColumn("paramgroup", dgvGroups, "模块", "paramgroup", 260, true);
             dgvGroups.Columns["paramvalue"].ReadOnly = false;
             dtGroups = new BusinessRule().SearchList("select tid,flag,paramvalue,paramgroup from common_parameter where paramkey='param_group' and editable='0' order by tid desc");
-            // 复选框列绑 bool 列（Mono 的复选框列不认 TrueValue，0/1 列总显示为不选）
-            dtGroups.Columns.Add("isflag", typeof(bool));
-            foreach (DataRow row in dtGroups.Rows)
-            {
-                row["isflag"] = row["flag"].ToString().Equals("1");
-            }
+            WinControl.AddBoolColumn(dtGroups, "isflag", "flag");
             dgvGroups.DataSource = dtGroups;
         }
 

@@ -46,12 +46,7 @@ namespace GPZ.AppDefine.Forms.Column
         void cboTable_SelectedIndexChanged(object sender, EventArgs e)
         {
             dtFields = new DefineService().GetFields(cboTable.Text);
-            // 复选框列绑 bool 列（Mono 的复选框列不认 TrueValue，0/1 列总显示为不选）
-            dtFields.Columns.Add("show", typeof(bool));
-            foreach (DataRow row in dtFields.Rows)
-            {
-                row["show"] = row["isshow"].ToString().Equals("1");
-            }
+            WinControl.AddBoolColumn(dtFields, "show", "isshow");
             dgvFields.DataSource = dtFields;
         }
 
