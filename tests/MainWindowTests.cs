@@ -98,14 +98,37 @@ namespace RaldeRa.Tests
         }
 
         [Fact]
-        public void Closing_by_the_user_asks_and_No_keeps_the_window()
+        public void Help_link_that_nothing_opens_says_so_with_the_address()
         {
             WithMainForm(form =>
             {
-                FormClosingEventArgs e = new FormClosingEventArgs(CloseReason.UserClosing, false);
-                List<string> shown = Ui.Modals(() => Ui.Call(form, "SChangedMainFormClosing", form, e), DialogResult.No);
-                Assert.Contains("确定要退出系统吗", shown.Single());
-                Assert.True(e.Cancel);
+                foreach (string shown in Ui.Modals(() => Ui.Click(form, "SChangedHelpBG")))
+                {
+                    Assert.Contains("http://help.crmclient.example/", shown);
+                }
+            });
+        }
+
+        [Fact]
+        public void Closing_by_the_user_asks_and_No_hides_to_the_tray_whose_icon_restores_without_loading_again()
+        {
+            WithMainForm(form =>
+            {
+                ToolStrip modules = Ui.Field<ToolStrip>(form, "qMainToolBar");
+                int count = modules.Items.Count;
+                for (int i = 0; i < 2; i++)
+                {
+                    FormClosingEventArgs e = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    List<string> shown = Ui.Modals(() => { Ui.Call(form, "SChangedMainFormClosing", form, e); Pump(); }, DialogResult.No);
+                    Assert.Contains("确定要退出系统吗", shown.Single());
+                    Assert.True(e.Cancel);
+                    Assert.False(form.Visible);
+                    Assert.True(Ui.Field<NotifyIcon>(form, "niUserIcon").Visible);
+                    // Restoring shows the window again and runs none of its pages' start-up code (alarm, notices).
+                    Assert.Empty(Ui.Modals(() => { Ui.Call(form, "SChangedFormIconNotifyIcon", form, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)); Pump(); }));
+                    Assert.True(form.Visible);
+                    Assert.Equal(count, modules.Items.Count);
+                }
             });
         }
     }

@@ -168,6 +168,29 @@ namespace RaldeRa.Tests
         }
 
         [Fact]
+        public void Customer_layout_more_notices_lists_each_released_notice_under_its_type()
+        {
+            Db.Use();
+            string daily = Unique("日常"), stock = Unique("库存");
+            foreach (string name in new[] { daily, stock })
+            {
+                Db.Exec("insert into notice(name,TYPE,Content,IsRelease,ReleaseDate,isShow,datecreated) values(@p0,@p1,@p0,1,now() - interval 1 minute,'Y',now())", name, name.Substring(0, 2));
+            }
+            using (Form host = new Form())
+            {
+                RaldeRa.Forms.Index.UCKHBasePage page = new RaldeRa.Forms.Index.UCKHBasePage();
+                host.Controls.Add(page);
+                Ui.Modals(() => { host.Show(); for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); } });
+                Ui.Click(page, "label_NoticeMore_Click");
+                DataGridView dgv = Ui.Field<DataGridView>(page, "dgvSeeNow");
+                Func<string, string> tag = name => dgv.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["dh"].Value.ToString() == Db.Scalar("select id from notice where name=@p0", name)).Cells["bt"].Value.ToString();
+                Assert.Equal("【日常】", tag(daily));
+                Assert.Equal("【库存】", tag(stock));
+                Assert.Equal(60, dgv.Columns["dh"].Width);
+            }
+        }
+
+        [Fact]
         public void Rules_notice_list_serves_each_caller_shape_and_status_update()
         {
             Db.Use();

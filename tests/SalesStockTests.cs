@@ -191,6 +191,41 @@ namespace RaldeRa.Tests
         }
 
         [Fact]
+        public void Accounts_added_in_FormUser_each_get_a_memberid_that_splits_the_performance_figures()
+        {
+            string[] names = { "m" + DateTime.Now.Ticks % 100000000, "n" + DateTime.Now.Ticks % 100000000 };
+            Db.Use();
+            using (Com.KHSYS.Forms.Params.FormUser form = new Com.KHSYS.Forms.Params.FormUser())
+            {
+                form.Show();
+                foreach (string name in names)
+                {
+                    Ui.Click(form, "btnNew_Click");
+                    Ui.Field<TextBox>(form, "txtUserName").Text = Ui.Field<TextBox>(form, "txtNick").Text = name;
+                    Ui.Field<TextBox>(form, "txtPassword").Text = "p";
+                    Assert.Contains("保存成功", Ui.Modals(() => Ui.Click(form, "btnSave_Click")).Single());
+                }
+            }
+            Assert.Equal(3, names.Select(n => Db.Scalar("select memberid from adduser where username=@p0", n)).Concat(new[] { "1" }).Distinct().Count());
+            System.Collections.Generic.List<string> shown;
+            for (int i = 0; i < names.Length; i++)
+            {
+                Assert.True(Ui.Login(names[i], "p", out shown));
+                new SalerecordService().SaveSalerecord("", "", "业绩客户", "甲", "成交", 100 * (i + 1), 0, DateTime.Today, "");
+            }
+            Db.Exec("update salerecord set credate='2003-04-05' where custname='业绩客户'");
+            using (FormYYStatic form = new FormYYStatic())
+            {
+                form.Show();
+                UCStatBase page = Ui.Field<UCStatBase>(form, "ucStat");
+                page.SetRange(new DateTime(2003, 4, 5), new DateTime(2003, 4, 5));
+                page.LoadList();
+                Assert.Equal(new[] { names[0] + ":100", names[1] + ":200" },
+                    Grid(page).Rows.Cast<DataRow>().Select(r => r["负责人"] + ":" + Convert.ToInt32(r["金额"])).OrderBy(x => x).ToArray());
+            }
+        }
+
+        [Fact]
         public void Statistics_pages_sum_the_sales_records_and_customers_of_the_range()
         {
             Login("9803");

@@ -80,8 +80,11 @@ namespace RaldeRa.Tests
         {
             using (FormRole form = Open(new FormRole()))
             {
-                DataTable dt = (DataTable)Ui.Field<DataGridView>(form, "dgvList").DataSource;
-                dt.Rows.Add("SALE", "");
+                DataGridView dgv = Ui.Field<DataGridView>(form, "dgvList");
+                DataTable dt = (DataTable)dgv.DataSource;
+                // 新增 adds a row to the table and opens its code cell; what is typed there is saved.
+                Ui.Click(form, "btnAdd_Click");
+                dgv.EditingControl.Text = "SALE";
                 Assert.Contains("请输入岗位编码和岗位名称", Ui.Modals(() => Ui.Click(form, "btnSave_Click")).Single());
                 dt.Rows[dt.Rows.Count - 1]["rolename"] = "销售员";
                 dt.Rows.Add("sale", "重复");

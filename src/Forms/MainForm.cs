@@ -133,6 +133,13 @@ namespace RaldeRa.Forms
         private bool isOut = false;
         private System.ComponentModel.IContainer components = null;
 
+        /// <summary>
+        /// 隐藏到托盘与还原时设置。只记下该值、不改窗体的同名属性：改它会重建窗口句柄，
+        /// Mono 重建时总把窗口显示出来，并再次引发窗体和其中各页面的 Load。
+        /// 隐藏的窗口本就不在任务栏上
+        /// </summary>
+        private new bool ShowInTaskbar { get; set; } = true;
+
 
         /// <summary>
         /// 构造函数

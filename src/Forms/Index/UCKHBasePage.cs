@@ -292,7 +292,7 @@ namespace RaldeRa.Forms.Index
 
                 for (int i = 0; i < dgv.Rows.Count; i++)
                 {
-                    string lx = dgv.Rows[i].Cells["lx"].Value.ToString();
+                    string lx = ((DataRowView)dgv.Rows[i].DataBoundItem)["lx"].ToString();
                     switch (lx)
                     {
                         case "日常": 

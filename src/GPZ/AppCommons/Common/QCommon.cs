@@ -70,9 +70,12 @@ namespace GPZ.AppCommons.Common
         #endregion
 
         #region 打开
+        /// <summary>
+        /// 用浏览器打开网址；打不开（如没有浏览器）时与 openFile 一样提示原因和网址
+        /// </summary>
         public static void openUrl(string url)
         {
-            Process.Start(url);
+            openFile(url);
         }
 
         /// <summary>

@@ -107,8 +107,9 @@ namespace GPZ.AppCommons.Common
         {
             DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
             col.DefaultCellStyle.Alignment = align;
-            AddColumn(col, name, dgv, header, dataProperty, width, visible, frozen);
+            // 加入表格前设定：Mono 中先按表格的 Fill 加入的列，改为 None 后仍占满整个宽度
             col.AutoSizeMode = mode;
+            AddColumn(col, name, dgv, header, dataProperty, width, visible, frozen);
         }
 
         public static void AddImageColumn(string name, DataGridView dgv, string header, string dataProperty, Image image, int width, bool visible)

@@ -20,14 +20,15 @@ namespace Com.KHSYS.AppCode.Login
         }
 
         /// <summary>
-        /// 新增（tid 为 null）或修改账户；返回影响的行数
+        /// 新增（tid 为 null）或修改账户；返回影响的行数。
+        /// 新账户的 memberid（销售负责人等按它区分人员）取已有最大编号加一，修改时不变
         /// </summary>
-        public int SaveUser(object tid, string userName, string userPass, string nick, string role, string group, string job, string email, string righttype, string memberid)
+        public int SaveUser(object tid, string userName, string userPass, string nick, string role, string group, string job, string email, string righttype)
         {
             if (tid == null)
             {
                 return this.ExecuteDatabase(@"insert into adduser(username,userpass,nick,userrole,usergroup,job,email,righttype,memberid)
-                    values(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8)", userName, userPass, nick, role, group, job, email, righttype, memberid);
+                    select @p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,ifnull(max(cast(memberid as unsigned)),0)+1 from adduser where memberid regexp '^[0-9]+$'", userName, userPass, nick, role, group, job, email, righttype);
             }
             return this.ExecuteDatabase(@"update adduser set userpass=@p1,nick=@p2,userrole=@p3,usergroup=@p4,job=@p5,email=@p6,righttype=@p7
                 where tid=@p0", tid, userPass, nick, role, group, job, email, righttype);

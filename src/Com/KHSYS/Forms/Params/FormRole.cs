@@ -9,7 +9,8 @@ using GPZ.AppCommons.Common;
 namespace Com.KHSYS.Forms.Params
 {
     /// <summary>
-    /// 岗位权限设置：岗位编码与名称（userrole），在表格中增改删，保存后替换原有内容
+    /// 岗位权限设置：岗位编码与名称（userrole），在表格中增改删，保存后替换原有内容。
+    /// 新行由"新增"加入所绑定的表（Mono 的表格从末尾的新行提交一行时会出错）
     /// </summary>
     public class FormRole : BaseForm
     {
@@ -39,7 +40,7 @@ namespace Com.KHSYS.Forms.Params
         void FormRole_Load(object sender, EventArgs e)
         {
             WinControl.SetDataGridViewStyle_nosort(dgvList);
-            dgvList.AllowUserToAddRows = true;
+            dgvList.AllowUserToAddRows = false;
             for (int i = 0; i < columns.Length; i++)
             {
                 WinControl.AddTextBoxColumn(columns[i], dgvList, headers[i], columns[i], 150, true);
@@ -47,6 +48,14 @@ namespace Com.KHSYS.Forms.Params
             }
             dtList = new UserService().GetTable(table);
             dgvList.DataSource = dtList;
+        }
+
+        void btnAdd_Click(object sender, EventArgs e)
+        {
+            dtList.Rows.Add();
+            dgvList.CurrentCell = dgvList.Rows[dgvList.Rows.Count - 1].Cells[columns[0]];
+            dgvList.Focus();
+            dgvList.BeginEdit(true);
         }
 
         void btnDel_Click(object sender, EventArgs e)
@@ -61,7 +70,7 @@ namespace Com.KHSYS.Forms.Params
         {
             dgvList.EndEdit();
             this.BindingContext[dtList].EndCurrentEdit();
-            // 空行（Mono 的表格点到新行即留下的行）不算
+            // 空行（点了新增而未填的行）不算
             DataRow[] rows = dtList.Select().Where(r => columns.Any(c => r[c].ToString().Trim().Length > 0)).ToArray();
             if (rows.Any(r => r[columns[0]].ToString().Trim().Length <= 0 || r[columns[1]].ToString().Trim().Length <= 0))
             {
@@ -100,6 +109,7 @@ namespace Com.KHSYS.Forms.Params
         private void InitializeComponent()
         {
             this.dgvList = new System.Windows.Forms.DataGridView();
+            this.btnAdd = new Glass.GlassButton();
             this.btnDel = new Glass.GlassButton();
             this.btnSave = new Glass.GlassButton();
             this.btnCancel = new Glass.GlassButton();
@@ -110,6 +120,7 @@ namespace Com.KHSYS.Forms.Params
             // contentPanel
             // 
             this.contentPanel.Controls.Add(this.dgvList);
+            this.contentPanel.Controls.Add(this.btnAdd);
             this.contentPanel.Controls.Add(this.btnDel);
             this.contentPanel.Controls.Add(this.btnSave);
             this.contentPanel.Controls.Add(this.btnCancel);
@@ -123,10 +134,19 @@ namespace Com.KHSYS.Forms.Params
             this.dgvList.Name = "dgvList";
             this.dgvList.Size = new System.Drawing.Size(472, 256);
             // 
+            // btnAdd
+            // 
+            this.btnAdd.BackColor = System.Drawing.Color.LightSkyBlue;
+            this.btnAdd.Location = new System.Drawing.Point(12, 280);
+            this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Size = new System.Drawing.Size(71, 26);
+            this.btnAdd.Text = "新增(&A)";
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            // 
             // btnDel
             // 
             this.btnDel.BackColor = System.Drawing.Color.LightSkyBlue;
-            this.btnDel.Location = new System.Drawing.Point(12, 280);
+            this.btnDel.Location = new System.Drawing.Point(93, 280);
             this.btnDel.Name = "btnDel";
             this.btnDel.Size = new System.Drawing.Size(71, 26);
             this.btnDel.Text = "删除(&D)";
@@ -162,6 +182,7 @@ namespace Com.KHSYS.Forms.Params
         }
 
         private DataGridView dgvList;
+        private Glass.GlassButton btnAdd;
         private Glass.GlassButton btnDel;
         private Glass.GlassButton btnSave;
         private Glass.GlassButton btnCancel;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseWinFrom;
 using Com.KHSYS.AppCode.Login;
-using GPZ.AppCommons;
 using GPZ.AppCommons.Common;
 
 namespace Com.KHSYS.Forms.Params
@@ -106,7 +105,7 @@ namespace Com.KHSYS.Forms.Params
             }
             string righttype = string.Join(",", new[] { chkManager, chkEdit, chkDel }.Where(c => c.Checked).Select(c => c.Tag.ToString()));
             int num = service.SaveUser(editTid, userName, txtPassword.Text, txtNick.Text.Trim(), cboRole.SelectedValue.ToString(),
-                Convert.ToString(cboGroup.SelectedValue), txtJob.Text.Trim(), txtEmail.Text.Trim(), righttype, FunctionParam.Memberid);
+                Convert.ToString(cboGroup.SelectedValue), txtJob.Text.Trim(), txtEmail.Text.Trim(), righttype);
             if (num < 0)
             {
                 MessageBox.Show("保存失败。", "账户管理", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
