@@ -60,7 +60,7 @@ namespace Com.KHSYS.Forms.Params
 
         void btnDel_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewRow row in dgvList.SelectedRows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList())
+            foreach (DataGridViewRow row in dgvList.SelectedRows.Cast<DataGridViewRow>().ToList())
             {
                 dgvList.Rows.Remove(row);
             }
