@@ -168,7 +168,7 @@ namespace RaldeRa.Tests
         }
 
         [Fact]
-        public void Customer_layout_more_notices_lists_each_released_notice_under_its_type()
+        public void Customer_layout_more_notices_lists_each_released_notice_under_its_type_and_a_double_click_leaves_the_list()
         {
             Db.Use();
             string daily = Unique("日常"), stock = Unique("库存");
@@ -187,6 +187,9 @@ namespace RaldeRa.Tests
                 Assert.Equal("【日常】", tag(daily));
                 Assert.Equal("【库存】", tag(stock));
                 Assert.Equal(60, dgv.Columns["dh"].Width);
+                // A double-click on a notice opens nothing, and the list stays.
+                Assert.Empty(Ui.Modals(() => Ui.Call(dgv, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, 0))));
+                Assert.Equal("【日常】", tag(daily));
             }
         }
 

@@ -430,9 +430,9 @@ namespace RaldeRa.Forms.Index
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void DgvSeeNowCellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Double-clicks are handled only after label_NoticeMore or label5 filled the grid.
-            // Lists from other links ignore them.
-            if (this._selectTap.Equals("label_NoticeMore") || this._selectTap.Equals("label5"))
+            // Double-clicks are handled only after label4 (全部) or label_SeeNowMore (更多) filled
+            // the grid with customers. Lists from other links, such as the notices, ignore them.
+            if (this._selectTap.Equals("label4") || this._selectTap.Equals("label_SeeNowMore"))
             {
                 DataGridView dgv = (DataGridView)sender;
                 // A RowIndex of -1 is the header row, which has no bound item.
