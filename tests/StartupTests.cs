@@ -25,6 +25,9 @@ namespace RaldeRa.Tests
             service.GetDBSetup();
             Assert.Equal("mysql", ExecuteData.database);
             Assert.True(service.TestDBConnection());
+            Assert.Empty(Ui.Modals(() => Assert.True(service.CheckManage())));
+            Assert.Equal("127.0.0.1", ExecuteData.dbserver);
+            ExecuteData.database = "mysql";
 
             ExecuteData.dbserver = "127.0.0.2";
             ExecuteData.dbport = "1";
@@ -39,6 +42,7 @@ namespace RaldeRa.Tests
             using (DBForm form = new DBForm())
             {
                 form.Show();
+                Assert.Equal("1", Db.Scalar("select count(*) from T_U_BaseTc012 where tc012n01=@p0", FunctionParam.Memberid));
                 TextBox server = Ui.Field<TextBox>(form, "txDBServer");
                 Assert.False(string.IsNullOrEmpty(Ui.Field<Label>(form, "txDBServerLocal").Text));
                 Assert.Equal("127.0.0.1", server.Text);

@@ -14,6 +14,15 @@ INSERT INTO t_u_sysparameter(`Key`,`IndexKey`,`Value`) VALUES
 ('DBDriver','dbType','mysql'),('DBServer','dbserver','127.0.0.1'),('DBPort','dbport','3306'),
 ('DBUser','dbuser','crm'),('DBPass','dbpass','Y3Jt'),('DBAuth','dbAuth','0'),('DBName','dbname','crm');
 
+-- 数据库设置窗口打开时为当前账户初始化一行（DBSetupService.Initial_DBSetup）
+CREATE TABLE T_U_BaseTc012 (
+  tc012n01 varchar(50) NOT NULL PRIMARY KEY,
+  tc012a02 varchar(255) NOT NULL DEFAULT '', tc012a03 varchar(255) NOT NULL DEFAULT '',
+  tc012a04 varchar(255) NOT NULL DEFAULT '', tc012a05 varchar(255) NOT NULL DEFAULT '',
+  tc012a06 varchar(255) NOT NULL DEFAULT '', tc012a07 varchar(255) NOT NULL DEFAULT '',
+  tc012a08 varchar(255) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
 CREATE TABLE common_parameter (
   tid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
   paramkey varchar(50) NOT NULL DEFAULT '',

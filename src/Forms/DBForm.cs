@@ -180,18 +180,21 @@ namespace RaldeRa.Forms
             {
                 IPAddress ip = IPAddress.Parse(iPStr);
                 IPEndPoint point = new IPEndPoint(ip, int.Parse(_port));
+                System.Net.Sockets.TcpClient soket = new System.Net.Sockets.TcpClient();
                 try
                 {
-                    System.Net.Sockets.TcpClient soket = new System.Net.Sockets.TcpClient();
                     // This blocks the UI thread until the connect succeeds or fails; any exception
                     // counts as unreachable.
                     soket.Connect(point);
-                    soket.Close();
                     ShowConnect(lb_DB, true);
                 }
                 catch
                 {
                     ShowConnect(lb_DB, false);
+                }
+                finally
+                {
+                    soket.Close();
                 }
             }
         }

@@ -1319,6 +1319,7 @@ namespace RaldeRa.Forms
         {
             FormYYStatic sttstc = new FormYYStatic();
             sttstc.ShowDialog();
+            sttstc.Dispose();
         }
 
         private void SClickWeb(object sender, EventArgs e)
@@ -1684,7 +1685,9 @@ namespace RaldeRa.Forms
             string strLogo = string.Format("{0}\\picLogo1.png", System.Windows.Forms.Application.StartupPath);
             if (System.IO.File.Exists(strLogo))
             {
+                System.Drawing.Image old = picUserLogo.Image;
                 picUserLogo.Image = System.Drawing.Image.FromFile(strLogo);
+                if (old != null) old.Dispose();
             }
         }
 
@@ -1693,7 +1696,9 @@ namespace RaldeRa.Forms
             string strLogo = string.Format("{0}\\picLogo.png", System.Windows.Forms.Application.StartupPath);
             if (System.IO.File.Exists(strLogo))
             {
+                System.Drawing.Image old = picUserLogo.Image;
                 picUserLogo.Image = System.Drawing.Image.FromFile(strLogo);
+                if (old != null) old.Dispose();
             }
         }
 

@@ -17,7 +17,7 @@ namespace RaldeRa.AppCode.SysParam
         {
             string sql = string.Format(
 
-                 "INSERT INTO [dbo].[T_U_BaseTc012]"
+                 "INSERT INTO T_U_BaseTc012"
                  + " (tc012n01,tc012a02,tc012a03,tc012a04,tc012a05,tc012a06,tc012a07,tc012a08)"
 				 + " VALUES('{0}','','','','','','','');", FunctionParam.Memberid);
 
@@ -207,7 +207,7 @@ namespace RaldeRa.AppCode.SysParam
         /// </summary>
         public bool CheckManage()
         {
-            ExecuteData.dbserver = "encoding";
+            ExecuteData.database = "encoding";
             bool rt = TestDBConnection();
             return rt;
         }

@@ -376,7 +376,7 @@ namespace RaldeRa.Forms.Index
                 case "label_SeeNowMore": //更多
                     xm = "开户人姓名";
                     NoticeService noticeService = new NoticeService();
-                    dgv.DataSource = noticeService.GetNotice_TodaySee(condition, GPZ.AppCommons.FunctionParam.UserName,DateTime.Now.ToString("yyyy-MM-dd"),"yyyy-MM-dd 23:59:59");
+                    dgv.DataSource = noticeService.GetNotice_TodaySee(condition, GPZ.AppCommons.FunctionParam.UserName,DateTime.Now.ToString("yyyy-MM-dd"),DateTime.Now.ToString("yyyy-MM-dd 23:59:59"));
                     noticeService = null;
                     break;
                 default: //全部
@@ -421,6 +421,7 @@ namespace RaldeRa.Forms.Index
             // This draws a 1-based row number at 10 and 4 pixels from the row's top-left corner,
             // in the header's text colour and the cell font.
             e.Graphics.DrawString((e.RowIndex + 1).ToString(System.Globalization.CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+            brush.Dispose();
         }
 
         #endregion
