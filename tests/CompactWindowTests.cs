@@ -66,6 +66,12 @@ namespace RaldeRa.Tests
                 Assert.Equal("13900000002;", mobiles);
                 Ui.Modals(() => Ui.Field<ToolStripButton>(form, "toolPasteButton").PerformClick(), DialogResult.OK, f => { mails = ((FormEmail)f).sSendObject; f.Close(); });
                 Assert.Equal(";<mm@example.cn>;", mails);
+
+                // A right-click on a row header (column -1) or on an image cell (no value) does not throw.
+                foreach (int column in new[] { -1, grid.Columns["icon"].Index })
+                {
+                    Ui.Call(form, "OnGridCellMouseDown", grid, new DataGridViewCellMouseEventArgs(column, 0, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
+                }
             }
             finally
             {

@@ -62,6 +62,7 @@ namespace RaldeRa.Forms
             DataGridView grid = (DataGridView)sender;
             var brush = new SolidBrush(grid.RowHeadersDefaultCellStyle.ForeColor);
             e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), grid.DefaultCellStyle.Font, brush, e.RowBounds.Location.X + AutoHideMargin, e.RowBounds.Location.Y + 4);
+            brush.Dispose();
         }
 
         void OnGridCellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -301,6 +302,7 @@ namespace RaldeRa.Forms
         {
         	Com.App.Receipt.Forms.JXCSystem.FormYYStatic frm=new Com.App.Receipt.Forms.JXCSystem.FormYYStatic();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         void DoNothing(object sender, EventArgs e)

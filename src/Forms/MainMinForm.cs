@@ -147,10 +147,10 @@ namespace RaldeRa.Forms
                     // The base result is computed first, so points more than 5 pixels from every
                     // edge keep whatever it returned.
                     base.WndProc(ref m);
-                    // LParam packs the screen point: low 16 bits are X, the next 16 are Y. It is
-                    // turned into client coordinates before the edge tests.
-                    Point vPoint = new Point((int)m.LParam & 0xFFFF,
-                        (int)m.LParam >> 16 & 0xFFFF);
+                    // LParam packs the screen point: low 16 bits are X, the next 16 are Y, each
+                    // signed. It is turned into client coordinates before the edge tests.
+                    Point vPoint = new Point((short)((int)m.LParam & 0xFFFF),
+                        (short)((int)m.LParam >> 16 & 0xFFFF));
                     vPoint = PointToClient(vPoint);
                     // The left strip is tested before the right and middle, so on a very narrow
                     // form the left codes win.

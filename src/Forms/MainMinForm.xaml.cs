@@ -170,11 +170,11 @@ namespace RaldeRa.Forms
         {
             activeGrid = (DataGridView)sender;
             if (activeGrid == null) return;
-            if (e.RowIndex >= 0 && e.Button == MouseButtons.Right)
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.Button == MouseButtons.Right)
             {
                 DataGridViewColumn dgc = activeGrid.Columns[e.ColumnIndex];
                 string ColumnName = dgc.Name;//获得该列的dataName，用于取得选中项的名称
-                string Name = activeGrid.Rows[e.RowIndex].Cells[ColumnName].Value.ToString();//获取该值，也即该节点名称
+                string Name = Convert.ToString(activeGrid.Rows[e.RowIndex].Cells[ColumnName].Value);//获取该值，也即该节点名称
                 // The row and column are kept for OnCopyCellClick, which copies that cell.
                 this.pageIndex = e.RowIndex;
                 this.selectedColumnIndex = e.ColumnIndex;
