@@ -78,6 +78,14 @@ namespace RaldeRa.Tests
             {
                 Assert.Equal("状态消息：设备重置成功", FormTrecord.staticShowMsg);
             }
+            // A box with more than two lines: an event on its fourth line is handled too.
+            BriSDKLib.Channels = 4;
+            using (FormTrecord form = Open())
+            {
+                Event(form, 3, 1);
+                Assert.Equal("状态消息：[ 通道 4 ]:电话呼入", FormTrecord.staticShowMsg);
+            }
+            BriSDKLib.Channels = 2;
         }
 
         [Fact]
@@ -92,10 +100,18 @@ namespace RaldeRa.Tests
                 Event(form, 0, 1);
                 Assert.True(File.Exists(Ui.Field<List<DTRecordEntity>>(form, "generList")[0].PhyPath));
                 Assert.Equal("FormXG|通话结果|", Ui.Modals(() => Event(form, 0, 2), DialogResult.OK, f => Result(f, "约下周拜访")).Single());
+                // The next caller, unknown, hangs up while the new-customer form is still open: the
+                // call is logged without the previous caller's name.
+                Ui.Modals(() => Event(form, 0, 4, "0" + tel), DialogResult.OK, f =>
+                {
+                    if (f is FormXG) Result(f, "未接通");
+                    else f.BeginInvoke(new Action(() => { Event(form, 0, 1); Event(form, 0, 2); f.Close(); }));
+                });
             }
             Directory.Delete(Path.Combine(Application.StartupPath, "数据文件"), true);
             Assert.Equal("PD|1|有效|约下周拜访|" + name + "|中国移动|admin|G001|0",
                 Db.Scalar("select concat_ws('|',datasys,cf03,cf10,cf11,cf12,cf09,username,usergroup,cf05) from tel_record where cf01=@p0", tel));
+            Assert.Equal("未接通|", Db.Scalar("select concat_ws('|',cf11,cf12) from tel_record where cf01=@p0", "0" + tel));
         }
 
         [Fact]
@@ -127,7 +143,12 @@ namespace RaldeRa.Tests
                 Assert.Equal("1:" + tel, BriSDKLib.LastDial);
                 Assert.Equal("状态消息：[ 通道 2 ]:开始拨出" + tel, FormTrecord.staticShowMsg);
                 Assert.Equal("FormEditCF|", Ui.Modals(() => Event(form, 1, 21), DialogResult.Cancel).Single().Substring(0, 11));
-                Assert.True(File.Exists(Ui.Field<List<DTRecordEntity>>(form, "generList")[1].PhyPath));
+                List<DTRecordEntity> lines = Ui.Field<List<DTRecordEntity>>(form, "generList");
+                Assert.True(File.Exists(lines[1].PhyPath));
+                // A call on the other line in the same minute records to a file of its own.
+                Ui.Modals(() => Event(form, 0, 4, "0" + tel), DialogResult.Cancel);
+                Event(form, 0, 1);
+                Assert.NotEqual(lines[1].PhyPath, lines[0].PhyPath);
                 Ui.Modals(() => Event(form, 1, 2), DialogResult.OK, f => Result(f, "已报价"));
             }
             Directory.Delete(Path.Combine(Application.StartupPath, "数据文件"), true);

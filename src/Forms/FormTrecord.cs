@@ -428,7 +428,7 @@ namespace RaldeRa.Forms
         private void SendTableId()
         {
             generList.Clear();
-            for (Int32 i = 0; i < 2; i++)
+            for (Int32 i = 0; i < BriSDKLib.QNV_DevInfo(-1, 7); i++)
             {
                 DTRecordEntity dtRecordEntity = new DTRecordEntity();
                 dtRecordEntity.LineId = i;
@@ -498,9 +498,7 @@ namespace RaldeRa.Forms
                         
                         BriSDKLib.TBriEvent_Data result = (BriSDKLib.TBriEvent_Data)Marshal.PtrToStructure(m.LParam, typeof(BriSDKLib.TBriEvent_Data));
 
-                        // Find returns null for any channel other than 0 or 1, because SendTableId
-                        // creates only those two entries; every case below reads the entity
-                        // without a null check.
+                        // SendTableId creates an entry for every channel that SendMessage registered.
                         DTRecordEntity dtRecordEntity = generList.Find(new Predicate<DTRecordEntity>((delegate(DTRecordEntity entity) { return entity.LineId == result.uChannelID; })));
 
                         // Moves the selection to the channel that raised the event, so callPhone
@@ -563,7 +561,7 @@ namespace RaldeRa.Forms
                                             ms = null;
                                             this.ShowMessage(result.uChannelID, "来电话号码:" + dtRecordEntity.TelNum + "【" + dtRecordEntity.Gsd + "】");
                                             //弹出客户本地信息号码
-                                            dtRecordEntity.CfName = ShowFormShow(dtRecordEntity.TelNum);
+                                            ShowFormShow(dtRecordEntity);
                                         }
                                     }
                                 }
@@ -621,7 +619,7 @@ namespace RaldeRa.Forms
                                         this.ShowMessage(result.uChannelID, "呼出号码" + dtRecordEntity.TelNum + "【" + dtRecordEntity.Gsd + "】");
                                         Beginrecord(dtRecordEntity);
                                         //弹出客户本地信息号码
-                                        dtRecordEntity.CfName = ShowFormShow(dtRecordEntity.TelNum);
+                                        ShowFormShow(dtRecordEntity);
                                     }
                                 }
                                 break;
@@ -660,36 +658,34 @@ namespace RaldeRa.Forms
         }
 
 
-        public String ShowFormShow(String phonenumber)
+        public void ShowFormShow(DTRecordEntity dtEntity)
         {
-            String cfName = string.Empty;
+            dtEntity.CfName = string.Empty;
 
             TrecordService ts = new TrecordService();
-            DataTable dt =  ts.GetCFDataByPhone(phonenumber);
+            DataTable dt =  ts.GetCFDataByPhone(dtEntity.TelNum);
             ts = null;
 
             if (dt != null && dt.Rows.Count > 0)
             {
                 // When several rows match, only the first one is used. The name stays empty when a
                 // new-customer form is shown instead.
-                cfName = dt.Rows[0]["cf_name"].ToString();
+                dtEntity.CfName = dt.Rows[0]["cf_name"].ToString();
 
                 Com.KHSYS.AppCode.Customer.CFService.cf_tid = dt.Rows[0]["tmain_id"].ToString();
                 Com.KHSYS.AppCode.Customer.CFService.cf_seeid = dt.Rows[0]["see_id"].ToString().ToString();
                 
                 Com.KHSYS.Forms.Customer.FormShow re = new Com.KHSYS.Forms.Customer.FormShow();
                 // ShowDialog runs a nested message loop, so DefWndProc can handle further device
-                // events while the customer form is open; CfName is assigned only after it closes.
+                // events while the customer form is open; CfName is assigned before it opens.
                 re.ShowDialog();
             }
             else
             {
                 Com.KHSYS.Forms.Customer.FormEditCF FormEditCF = new Com.KHSYS.Forms.Customer.FormEditCF();
-                FormEditCF.iniTel = phonenumber;
+                FormEditCF.iniTel = dtEntity.TelNum;
                 FormEditCF.ShowDialog();
             }
-
-            return cfName;
         }
 
 
@@ -709,9 +705,9 @@ namespace RaldeRa.Forms
 
             if (realPath.Length > 0)
             {
-                // Minute resolution: two recordings started in the same minute on the same day get
-                // the same path.
-                dtEntity.Recname = System.DateTime.Now.ToString("yyyyMMddHHmm") + ".wav";
+                // Seconds and the line number give each recording its own path, also when two lines
+                // start in the same minute or a line records two calls within one.
+                dtEntity.Recname = System.DateTime.Now.ToString("yyyyMMddHHmmss") + "-" + (dtEntity.LineId + 1) + ".wav";
                 
                 dtEntity.PhyPath = realPath + "\\" + dtEntity.Recname;
                 int flag = 0;
@@ -881,14 +877,16 @@ namespace RaldeRa.Forms
             newentity.Cf12 = dtEntity.CfName;
             if (dtEntity.StartTime.Length > 0 && dtEntity.EndTime.Length > 0)
             {
-                // Both times are "HH:mm:ss", so Convert.ToDateTime puts them on the same day. For
-                // example, 10:00:05 to 10:02:35 stores 150; 23:59:50 to 00:00:10 stores -86380.
+                // Both times are "HH:mm:ss", so Convert.ToDateTime puts them on the same day; an end
+                // before the start is on the next day. For example, 10:00:05 to 10:02:35 stores 150;
+                // 23:59:50 to 00:00:10 stores 20.
                 TimeSpan ts = Convert.ToDateTime(dtEntity.EndTime).Subtract(Convert.ToDateTime(dtEntity.StartTime));
+                if (ts.Ticks < 0) ts = ts.Add(TimeSpan.FromDays(1));
                 newentity.Cf05 = ((int)ts.TotalSeconds).ToString();
             }
-            // Uses the date at insert time, so this matches the folder Beginrecord wrote to only
-            // while it is still the same day.
-            newentity.Cf06 = System.DateTime.Now.ToString("yyyy-MM-dd") + "\\" + dtEntity.Recname;
+            // The date folder that Beginrecord wrote the recording to; today when none was made.
+            string[] dirs = dtEntity.PhyPath.Split('\\');
+            newentity.Cf06 = (dirs.Length > 1 ? dirs[dirs.Length - 2] : System.DateTime.Now.ToString("yyyy-MM-dd")) + "\\" + dtEntity.Recname;
             newentity.Cf07 = dtEntity.InTime;
             newentity.Cf08 = "1";
             newentity.Cf09 = dtEntity.Gsd;

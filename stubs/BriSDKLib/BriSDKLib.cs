@@ -1,5 +1,6 @@
 // Stand-in for BriSDKLib, the P/Invoke wrapper of the telephone recording box's native library.
-// The box is not rebuilt: this is a plain two-channel box written from FormTrecord's calls only.
+// The box is not rebuilt: this is a plain two-channel box (Channels sets another count) written from
+// FormTrecord's calls only.
 // It opens, takes a window per channel for its events, starts and stops a recording by writing a WAV file at
 // the path given, dials, and closes. Events reach the form as message 3024 whose LParam points at a
 // TBriEvent_Data; nothing here raises them (a test delivers one through the form's messages).
@@ -18,6 +19,10 @@ public class BriSDKLib
     /// Stand-in record of the last dial: "channel:number".
     /// </summary>
     public static string LastDial = string.Empty;
+    /// <summary>
+    /// Stand-in switch: the number of channels the box has.
+    /// </summary>
+    public static int Channels = 2;
 
     static bool opened;
     static int nextHandle;
@@ -43,11 +48,11 @@ public class BriSDKLib
     }
 
     /// <summary>
-    /// Type 7: the number of channels (2) while the box is open.
+    /// Type 7: the number of channels while the box is open.
     /// </summary>
     public static int QNV_DevInfo(int channel, int type)
     {
-        return opened && type == 7 ? 2 : 0;
+        return opened && type == 7 ? Channels : 0;
     }
 
     /// <summary>
@@ -55,7 +60,7 @@ public class BriSDKLib
     /// </summary>
     public static int QNV_Event(short channel, int type, int value, string inValue, StringBuilder outValue, int bufSize)
     {
-        return opened && channel >= 0 && channel < 2 && (type != 30 || value != 0) ? 1 : 0;
+        return opened && channel >= 0 && channel < Channels && (type != 30 || value != 0) ? 1 : 0;
     }
 
     /// <summary>
