@@ -98,6 +98,25 @@ namespace RaldeRa.Tests
         }
 
         [Fact]
+        public void Home_page_work_grid_takes_its_status_and_month_bar_scales_money_texts()
+        {
+            string tag = "H" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Db.Exec("insert into t_service_customer(seeid,custommainname,customstatus,seetime) values(@p0,@p1,'1288',null),(@p2,@p3,'',now())", tag + "w", tag + "work", tag + "s", tag + "see");
+            Db.Exec("insert into salerecord(custname,stage,amount,received,enddate,credate) values(@p0,'成交',800.5,0,curdate(),now()),(@p0,'初步接触',1500,0,curdate(),now())", tag);
+            WithMainForm(form =>
+            {
+                // 首页 opens first: UCBasePage shows the system home page in its panel4.
+                UCCHomePage page = (UCCHomePage)Ui.Field<Panel>(Ui.Field<Panel>(form, "panelMain").Controls[0], "panel4").Controls[0];
+                Func<string, string> names = grid => string.Join(",", Ui.Field<DataGridView>(page, grid).Rows.Cast<DataGridViewRow>()
+                    .Select(r => ((System.Data.DataRowView)r.DataBoundItem)["custommainname"]).Where(n => n.ToString().StartsWith(tag)));
+                Assert.Equal(tag + "work", names("dataGridView_work"));
+                Assert.Equal(tag + "see", names("dataGridView_see"));
+                int done = int.Parse(Db.Scalar("select sum(stage='成交') from salerecord")), all = int.Parse(Db.Scalar("select count(*) from salerecord"));
+                Assert.Equal(Ui.Field<Panel>(page, "panelSalesMonthBar").Width * done / all, Ui.Field<Label>(page, "lblSalesMonthDone").Width);
+            });
+        }
+
+        [Fact]
         public void Help_link_that_nothing_opens_says_so_with_the_address()
         {
             WithMainForm(form =>

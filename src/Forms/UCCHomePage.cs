@@ -1181,15 +1181,15 @@ namespace RaldeRa.Forms
 			
 		}
 		/// <summary>
-		/// The date-only string compares against seetime as the start of today. The condition lives
-		/// in a shared static, so the last caller's value is what remains there.
+		/// The range holds every seetime on today's date. The condition lives in a shared static, so
+		/// the last caller's value is what remains there.
 		/// </summary>
 		private void flash_see()
 		{
 			//显示
 			SeeService.condition =
 				string.Format(
-					" seetime='{0}' ",DateTime.Now.ToString("yyyy-MM-dd")
+					" cf.cf_new=0 and cf.seetime>='{0}' and cf.seetime<'{1}'",DateTime.Now.ToString("yyyy-MM-dd"),DateTime.Now.ToString("yyyy-MM-dd")+" 23:59:59"
 				)
 				;
 			
@@ -1224,7 +1224,7 @@ namespace RaldeRa.Forms
 				default:
 					Com.KHSYS.AppCode.Customer.CFService cfservice = new CFService();
 					dgv.DataSource = cfservice.GetCFList("cf.tid,name,contactway,seewhere,seetime,custommemo,cf.seeid,custommainname,customstatus",
-					                                     string.Format(" cf.cf_new=0 and cf.seetime>='{0}' and cf.seetime<'{1}'",DateTime.Now.ToString("yyyy-MM-dd"),DateTime.Now.ToString("yyyy-MM-dd")+" 23:59:59")
+					                                     condition
 					                                     );
 					cfservice = null;
 					break;
@@ -1308,12 +1308,12 @@ namespace RaldeRa.Forms
 					this.lblSalesMonthValue.Text = vJ(t.Rows[0]["bid_a"].ToString()) + "/";
 					this.lblSalesMonthDone.Text = vJ(t.Rows[0]["ac_num"].ToString()) + "/";
 					this.lblSalesMonthTotal.Text = vJ(t.Rows[0]["did_num"].ToString()) + "/";
-					if ( int.Parse(aSale.Replace("%","")) > 0 )
+					if ( (int)decimal.Parse(aSale.Replace("%","")) > 0 )
 					{
 						// Multiply before dividing so the integer result does not truncate to
 						// zero. For example, a 342-pixel bar with 30 of 60 gives 342*30/60 = 171
 						// pixels of done colour.
-						this.lblSalesMonthDone.Width = this.panelSalesMonthBar.Width*int.Parse(dSale.Replace("%",""))/int.Parse(aSale.Replace("%",""));
+						this.lblSalesMonthDone.Width = this.panelSalesMonthBar.Width*(int)decimal.Parse(dSale.Replace("%",""))/(int)decimal.Parse(aSale.Replace("%",""));
 					}
 					else
 					{
@@ -1338,13 +1338,13 @@ namespace RaldeRa.Forms
 					
 					this.lblSalesTodayDone.Text = dSale + "/0%";
 					this.lblSalesTodayTotal.Text = vJ(t.Rows[0][StringTable.ProcessMemoryHelper.LoadEmbeddedString(40664)].ToString()) + StringTable.ProcessMemoryHelper.LoadEmbeddedString(40682);
-					if ( int.Parse(aSale.Replace("%","")) > 0 )
+					if ( (int)decimal.Parse(aSale.Replace("%","")) > 0 )
 					{
 						// Each lower bar is scaled against the month bar's total. For example,
 						// 342*20/80 = 85 (integer), and the done part is then scaled inside those
 						// 85 pixels.
-						this.panelSalesTodayBar.Width = this.panelSalesMonthBar.Width*int.Parse(aSale.Replace("%",""))/int.Parse(aa.Replace("%",""));
-						this.lblSalesTodayDone.Width = this.panelSalesTodayBar.Width*int.Parse(dSale.Replace("%",""))/int.Parse(aSale.Replace("%",""));
+						this.panelSalesTodayBar.Width = this.panelSalesMonthBar.Width*(int)decimal.Parse(aSale.Replace("%",""))/(int)decimal.Parse(aa.Replace("%",""));
+						this.lblSalesTodayDone.Width = this.panelSalesTodayBar.Width*(int)decimal.Parse(dSale.Replace("%",""))/(int)decimal.Parse(aSale.Replace("%",""));
 					}
 					else
 					{
@@ -1363,10 +1363,10 @@ namespace RaldeRa.Forms
 					this.lblSalesDayValue.Text = vJ(t.Rows[0][StringTable.ProcessMemoryHelper.LoadEmbeddedString(40882)].ToString()) + StringTable.ProcessMemoryHelper.LoadEmbeddedString(40906);
 					this.lblSalesDayDone.Text = vJ(t.Rows[0][StringTable.ProcessMemoryHelper.LoadEmbeddedString(40912)].ToString()) + StringTable.ProcessMemoryHelper.LoadEmbeddedString(40938);
 					this.lblSalesDayTotal.Text = vJ(t.Rows[0][StringTable.ProcessMemoryHelper.LoadEmbeddedString(40944)].ToString()) + StringTable.ProcessMemoryHelper.LoadEmbeddedString(40962);
-					if ( int.Parse(aSale.Replace("%","")) > 0 )
+					if ( (int)decimal.Parse(aSale.Replace("%","")) > 0 )
 					{
-						this.panelSalesDayBar.Width = this.panelSalesMonthBar.Width*int.Parse(aSale.Replace("%",""))/int.Parse(aa.Replace("%",""));
-						this.lblSalesDayDone.Width = this.panelSalesDayBar.Width*int.Parse(dSale.Replace("%",""))/int.Parse(aSale.Replace("%",""));
+						this.panelSalesDayBar.Width = this.panelSalesMonthBar.Width*(int)decimal.Parse(aSale.Replace("%",""))/(int)decimal.Parse(aa.Replace("%",""));
+						this.lblSalesDayDone.Width = this.panelSalesDayBar.Width*(int)decimal.Parse(dSale.Replace("%",""))/(int)decimal.Parse(aSale.Replace("%",""));
 					}
 					else
 					{
@@ -1386,10 +1386,10 @@ namespace RaldeRa.Forms
 					this.lblSalesMonthBackValue.Text = vJ(t.Rows[0][StringTable.ProcessMemoryHelper.LoadEmbeddedString(41162)].ToString()) + "/0%";
 					this.lblSalesMonthBackDone.Text = vJ(t.Rows[0][StringTable.ProcessMemoryHelper.LoadEmbeddedString(41192)].ToString()) + "/0%";
 					this.lblSalesMonthBackTotal.Text = vJ(t.Rows[0][StringTable.ProcessMemoryHelper.LoadEmbeddedString(41224)].ToString()) + StringTable.ProcessMemoryHelper.LoadEmbeddedString(41242);
-					if ( int.Parse(aSale.Replace("%","")) > 0 )
+					if ( (int)decimal.Parse(aSale.Replace("%","")) > 0 )
 					{
-						this.panelSalesMonthBackBar.Width = this.panelSalesMonthBar.Width*int.Parse(aSale.Replace("%",""))/int.Parse(aa.Replace("%",""));
-						this.lblSalesMonthBackDone.Width = this.panelSalesMonthBackBar.Width*int.Parse(dSale.Replace("%",""))/int.Parse(aSale.Replace("%",""));
+						this.panelSalesMonthBackBar.Width = this.panelSalesMonthBar.Width*(int)decimal.Parse(aSale.Replace("%",""))/(int)decimal.Parse(aa.Replace("%",""));
+						this.lblSalesMonthBackDone.Width = this.panelSalesMonthBackBar.Width*(int)decimal.Parse(dSale.Replace("%",""))/(int)decimal.Parse(aSale.Replace("%",""));
 					}
 					else
 					{
@@ -1464,6 +1464,8 @@ namespace RaldeRa.Forms
 			
 			WinControl.AddTextBoxColumn("提醒备注",this.dataGridView_notice,"notice_memo","notice_memo",220,true,false,
 			                            DataGridViewAutoSizeColumnMode.Fill,DataGridViewContentAlignment.MiddleLeft);
+			WinControl.AddTextBoxColumn("warningType",this.dataGridView_notice,"warningType","warningType",0,false);
+			WinControl.AddTextBoxColumn("w_title",this.dataGridView_notice,"提醒类型","w_title",60,true,DataGridViewAutoSizeColumnMode.None);
 			if(this.dataGridView_notice != null && this.dataGridView_notice.Rows.Count > 0)
 			{
 				string s="";
